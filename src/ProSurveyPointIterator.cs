@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SvyDrv
+{
+    internal class ProSurveyPointIterator : ISurveyPointIterator
+    {
+        List<ProSurveyPoint> m_pPointCollection;
+        int m_lCurrent;
+
+        public void InitPoints(List<ProSurveyPoint> _pPointCollection)
+        {
+            m_pPointCollection = _pPointCollection;
+            m_lCurrent = 0;
+        }
+        /// <summary>
+        /// Gives each point a station relative to the start-stop line, stores it on the point, then
+        /// keeps the points ordered by that station.
+        /// </summary>
+        public void InitPointsSorted( List<ProSurveyPoint> _pPointCollection, Double _dStartX, Double _dStartY, Double _dStopX, Double _dStopY )
+        {
+            int lCount;
+            double dX;
+            double dY;
+            double dX21;
+            double dY21;
+            double dX0;
+            double dY0;
+            double dScalar;
+            double dStation;
+            double dPX;
+            double dPY;
+            double dLen;
+
+            SortNode[] pNodes = new SortNode[_pPointCollection.Count];
+            m_pPointCollection = new List<ProSurveyPoint>();
+
+            dX21 = _dStopX - _dStartX;
+            dY21 = _dStopY - _dStartY;
+
+            lCount = 0;
+            foreach( ISurveyPoint  pSp in _pPointCollection)
+            {
+                ProSurveyPoint pProSp = (ProSurveyPoint)pSp; // VBA used to automatically cast ISurveyPoint into ProSurveyPoint by cast to As ProSurveyPoint
+
+                dX0 = pSp.X - _dStartX;
+                dY0 = pSp.Y - _dStartY;
+
+                // Numerator and denominator are the same expression, so dScalar is 1 unless the
+                // dot product is zero, where it is NaN.
+                dScalar = ( ( dX0 * dX21 + dY0 * dY21 ) / ( dX0 * dX21 + dY0 * dY21 ) );
+                // The dot product can be negative for points behind the start, giving NaN here.
+                dLen = Math.Sqrt( dX0 * dX21 + dY0 * dY21);
+                dStation = dLen * dScalar;
+                dPX = _dStartX + ( dScalar * dX21 );
+                dPY = _dStartY + ( dScalar * dY21 );
+                pProSp.Station = dStation;
+                pNodes[lCount] = new SortNode();
+                pNodes[lCount].Item = pSp;
+                pNodes[lCount].dValue = dStation;
+                lCount++;
+            }
+
+            List<SortNode> sortedNodes = pNodes.ToList();
+            Quicksort.Sort(sortedNodes);
+
+            for (lCount = 0; lCount < sortedNodes.Count; lCount++ )
+            {
+                m_pPointCollection.Add( (ProSurveyPoint)sortedNodes[lCount].Item );
+            }
+        }
+
+        public void Initialize()
+        {
+            m_lCurrent = 0;
+        }
+
+        public ISurveyPoint GetNext()
+        {
+            if( m_lCurrent >= m_pPointCollection.Count )
+            {
+                return null;
+            }
+            else
+            {
+                ISurveyPoint pPoint = m_pPointCollection[m_lCurrent];
+                m_lCurrent = m_lCurrent + 1;
+                return pPoint;
+            }
+        }
+
+        /// <summary>
+        /// Offset by one like the LMN830 iterator: index 0 returns the second point.
+        /// </summary>
+        public ISurveyPoint GetItem(Int32 _lIndex)
+        {
+            return m_pPointCollection[_lIndex + 1];
+        }
+
+        public Int32 Size
+        {
+            get
+            {
+                return m_pPointCollection.Count;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SvyDrv
+{
+	/// <summary>
+	/// Has no members beyond an empty constructor.
+	/// </summary>
+	internal class RegHelper
+	{
+		public RegHelper() {
+		
+		}
+	}
+}
