@@ -123,6 +123,10 @@ namespace SvyDrv
         public const int NULL_LONG = 9999999;
         public const double NULL_DOUBLE = 0.0001;
         /// <summary>
+        /// Marks survey data that is not set or cannot be computed; it equals NULL_DOUBLE.
+        /// </summary>
+        public const double SURVEY_INVALID_DATA = NULL_DOUBLE;
+        /// <summary>
         /// A month-first date string: DateTime.Parse under a day-first culture rejects
         /// "12/31/2000", so parse it with a fixed culture.
         /// </summary>

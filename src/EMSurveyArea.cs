@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 
-using SvyFnc;
 
 namespace SvyDrv
 {
