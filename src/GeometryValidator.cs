@@ -61,7 +61,9 @@ namespace SvyDrv
                 dBX = piter.GetItem(lNextCnt).X;
                 dBY = piter.GetItem(lNextCnt).Y;
 
-                if( DoLinesIntersect( dAX, dAY, dBX, dBY, dX1, dY1, dX2, dY2 ).Intersected )
+                // The ray goes first: DoLinesIntersect applies its half-open end test to the second
+                // segment, so a ray through a vertex counts only one of the two edges meeting there.
+                if( DoLinesIntersect( dX1, dY1, dX2, dY2, dAX, dAY, dBX, dBY ).Intersected )
                 {
                     lIntersectCount++;
                 }

@@ -355,9 +355,9 @@ namespace SvyDrv {
 						        // With distances 20 and 30 and a dot of 0.4, the result is 24.
 						        dPosOnProfileWGPS = dProfileDistances[BP_Struct[index].m_lInputPointId] + dot_Value * (dProfileDistances[BP_Struct[index].m_lInputPointId + 1] - dProfileDistances[BP_Struct[index].m_lInputPointId]);
 					        } else {
-						        // With the last two distances 20 and 30 and a dot of 0.4, this
-						        // gives 30 + 0.4 × 10 = 34.
-						        dPosOnProfileWGPS = dProfileDistances[BP_Struct[index].m_lInputPointId] - dot_Value * (dProfileDistances[BP_Struct[index].m_lInputPointId - 1] - dProfileDistances[BP_Struct[index].m_lInputPointId]);
+						        // P1 is the point before the last one, so with the last two distances 20
+						        // and 30 and a dot of 0.4 this gives 20 + 0.4 × 10 = 24.
+						        dPosOnProfileWGPS = dProfileDistances[BP_Struct[index].m_lInputPointId - 1] + dot_Value * (dProfileDistances[BP_Struct[index].m_lInputPointId] - dProfileDistances[BP_Struct[index].m_lInputPointId - 1]);
 					        }
 					
                             pStationStruct = new StationStruct();

@@ -47,5 +47,47 @@ namespace SvyDrv.Tests
             Assert.Equal(1, points.GetItem(1).Id);
             Assert.Equal("GROUND", points.GetItem(0).CodeDescription);
         }
+        [Fact]
+        public void OpensFeaturesStationedFromTheBaseline()
+        {
+            ISurvey survey = new SurveyFactory().OpenEMSurveyFile(TestData.Path("em/features.em"));
+
+            Assert.Empty(TestData.Errors(survey.Errors));
+            Assert.EndsWith("features.bl", survey.BaselineFileName);
+            Assert.Equal(4, survey.Baseline.TraversePoints.Size);
+
+            ICrossSectionIterator crossSections = survey.CrossSections;
+            Assert.Equal(2, crossSections.Size);
+            ICrossSection first = crossSections.GetNext();
+            Assert.Equal(3300050, first.BaselineIntersectX);
+            Assert.Equal(500000, first.BaselineIntersectY);
+            ISurveyPointIterator points = first.Points;
+            Assert.Equal(new[] { 2, 3, 1 }, new[] { points.GetItem(0).Id, points.GetItem(1).Id, points.GetItem(2).Id });
+            Assert.Equal(new[] { 20.0, 80.0, 130.0 }, new[] { points.GetItem(0).Station, points.GetItem(1).Station, points.GetItem(2).Station });
+            Assert.Equal(new[] { -30.0, 30.0, 80.0 }, new[] { points.GetItem(0).BaselineOffset, points.GetItem(1).BaselineOffset, points.GetItem(2).BaselineOffset });
+            Assert.Equal(1.0, points.GetItem(1).LateralOffset);
+
+            ICrossSection second = crossSections.GetNext();
+            Assert.Equal(45.0, second.GridAzimuth);
+            Assert.Equal(-70.71, second.Points.GetItem(0).BaselineOffset, 2);
+            Assert.Equal(70.71, second.Points.GetItem(1).BaselineOffset, 2);
+
+            ISurveyPointIterator profilePoints = survey.ProfileCenterlines.GetNext().Points;
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(100.0 * i, profilePoints.GetItem(i).Station, 3);
+            }
+
+            IMiscShotPointIterator shots = survey.MiscShotPoints;
+            Assert.Equal(2, shots.Size);
+            Assert.Equal("Fence corner", shots.GetItem(1).Description);
+            Assert.Equal(3300710, shots.GetItem(1).Point.X);
+
+            IAreaRing exterior = survey.Areas.GetNext().AreaRing;
+            Assert.Equal(4, exterior.SurveyPoints.Size);
+            IAreaRing hole = exterior.InternalRings.GetNext();
+            Assert.Equal(4, hole.SurveyPoints.Size);
+            Assert.Equal(4, hole.InternalRings.GetNext().SurveyPoints.Size);
+        }
     }
 }
