@@ -1514,9 +1514,8 @@ namespace SvyDrv
                         }
                         break;
                     case "05":
-                        // The #V05 duplicate check tests MeasuredElevation, so a condition given
-                        // after #V06 is reported as a duplicate.
-                        if (benchmark.MeasuredElevation != 0.0001)
+                        // A condition already set makes this #V05 a duplicate.
+                        if (!string.IsNullOrEmpty(benchmark.Condition))
                         {
                             raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate #V05 record ignored for " + benchmark.Name, true);
                         }
@@ -1656,7 +1655,7 @@ namespace SvyDrv
                     }
                     break;
                 case "05":
-                    if (benchmark.MeasuredElevation != 0.0001)
+                    if (!string.IsNullOrEmpty(benchmark.Condition))
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate #T05 record ignored for " + benchmark.Name, true);
                     }
@@ -1758,8 +1757,6 @@ namespace SvyDrv
                     {
                         m_pCurrentGage.WaterSurfaceElevation = ParseUtilities.ParseDouble(this, _strRecordContents, "Invalid water surface elevation (#G03)");
                     }
-                    m_pCurrentGage.MeasurementDate = DateTime.Parse("12/31/2000");
-                    m_pCurrentGage.WaterSurfaceElevation = ParseUtilities.ParseDouble(this, _strRecordContents, "Invalid water surface elevation (#G03)");
                     break;
                 case "04":
                     // 12/31/2000 means no time has been set yet, so a second #G04 for the same

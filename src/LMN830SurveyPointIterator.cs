@@ -35,11 +35,11 @@ namespace SvyDrv
         }
 
 		/// <summary>
-		/// Index 0 maps to the second stored point, so the last valid index is Size - 2.
+		/// 0-based like the other iterators: index 0 is the first stored point.
 		/// </summary>
 		public ISurveyPoint GetItem( Int32 _lIndex)
 		{
-            return m_pPointCollection[_lIndex + 1];
+            return m_pPointCollection[_lIndex];
 		}
 		
 		public Int32 Size

@@ -302,6 +302,7 @@ namespace SvyDrv
                         // ParseDate reports through this object, which acts as the IMonitor, so a
                         // bad date is logged with the current line number.
                         m_dtSurveyDate = ParseUtilities.ParseDate(this, _strSurveyDate, "Invalid SURVEY DATE in T03: " + _strSurveyDate);
+                        m_pProfile.SurveyDate = m_dtSurveyDate;
 
                                                
                         string _strProjection = _strRecord.Substring(49,12).Trim();

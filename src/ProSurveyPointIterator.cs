@@ -91,11 +91,11 @@ namespace SvyDrv
         }
 
         /// <summary>
-        /// Offset by one like the LMN830 iterator: index 0 returns the second point.
+        /// 0-based like the other iterators: index 0 returns the first point.
         /// </summary>
         public ISurveyPoint GetItem(Int32 _lIndex)
         {
-            return m_pPointCollection[_lIndex + 1];
+            return m_pPointCollection[_lIndex];
         }
 
         public Int32 Size

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xunit;
 using SvyDrv;
 
@@ -7,7 +8,7 @@ namespace SvyDrv.Tests
     public class EMSurveyTests
     {
         [Fact]
-        public void OpensHeadersBenchmarkAndCrossSection()
+        public void OpensHeadersAndMetadata()
         {
             ISurvey survey = new SurveyFactory().OpenSurveyFile(TestData.Path("em/headers.em"));
 
@@ -35,18 +36,53 @@ namespace SvyDrv.Tests
             Assert.Equal(3300000, benchmark.Easting);
             Assert.Equal(500000, benchmark.Northing);
 
+            IGageIterator gages = survey.Gages;
+            Assert.Equal(1, gages.Size);
+            IGage gage = gages.GetNext();
+            Assert.Equal("Lake Gage", gage.Name);
+            Assert.Equal("G-7", gage.Code);
+            Assert.Equal(2.35, gage.WaterSurfaceElevation);
+            Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), gage.MeasurementDate);
+            Assert.Same(benchmark, gage.Benchmark);
+
+            ICrewMemberIterator crew = survey.CrewMembers;
+            Assert.Equal(2, crew.Size);
+            Assert.Equal("Ann Chief", crew.GetItem(0).Name);
+            Assert.Equal("Party Chief", crew.GetItem(0).Assignment);
+            Assert.Equal("Rodman", crew.GetItem(1).Assignment);
+
+            IEquipment equipment = survey.Equipment.GetNext();
+            Assert.Equal("Rover One", equipment.Instrument);
+            Assert.Equal("SN-123", equipment.SerialNumber);
+            Assert.Equal("GPS", equipment.Model);
+
+            IWeatherIterator weather = survey.Weather;
+            Assert.Equal(1, weather.Size);
+            IWeather observation = weather.GetNext();
+            Assert.Equal("75", observation.Temperature);
+            Assert.Equal("Clear", observation.CloudConditions);
+            Assert.Equal("N", observation.WindDirection);
+
+            Assert.True(survey.HasCustomCode("RK"));
+            Assert.Equal("Rock outcrop", survey.GetCustomCode("RK"));
+            Assert.False(survey.HasCustomCode("GR"));
+
             ICrossSectionIterator crossSections = survey.CrossSections;
             Assert.Equal(1, crossSections.Size);
             ICrossSection crossSection = crossSections.GetNext();
             Assert.Equal("Range A", crossSection.AltName);
             Assert.Equal(100, crossSection.Station);
             Assert.Same(benchmark, crossSection.Benchmark);
+            Assert.Same(gage, crossSection.Gage);
             ISurveyPointIterator points = crossSection.Points;
             Assert.Equal(2, points.Size);
             Assert.Equal(2, points.GetItem(0).Id);
             Assert.Equal(1, points.GetItem(1).Id);
+            // A code missing from CODES.DAT takes its description from the CODE domain.
             Assert.Equal("GROUND", points.GetItem(0).CodeDescription);
+            Assert.Equal("Rock outcrop", points.GetItem(1).CodeDescription);
         }
+
         [Fact]
         public void OpensFeaturesStationedFromTheBaseline()
         {
@@ -88,6 +124,73 @@ namespace SvyDrv.Tests
             IAreaRing hole = exterior.InternalRings.GetNext();
             Assert.Equal(4, hole.SurveyPoints.Size);
             Assert.Equal(4, hole.InternalRings.GetNext().SurveyPoints.Size);
+        }
+        [Fact]
+        public void OpensPipelineFieldsAndChecksAsBuiltPointCount()
+        {
+            ISurvey survey = new SurveyFactory().OpenSurveyFile(TestData.Path("pipe/line.em"));
+
+            Assert.Equal(new[] { "9999999: An ASBUILT Pipeline requires a minimum of three points." }, TestData.Errors(survey.Errors));
+            Assert.Equal("Pipe Owner Inc", survey.PipelineOwnerCompany);
+            Assert.Equal("1 Main St", survey.PipelineAddress1);
+            Assert.Equal("Houma", survey.PipelineCity);
+            Assert.Equal("pat@example.com", survey.PipelinePocEmail);
+            Assert.Equal("555-0100", survey.PipelinePocPhone);
+            Assert.Equal("Consult LLC", survey.ConsultantCompany);
+            Assert.Equal("Baton Rouge", survey.ConsultantCity);
+            Assert.Equal("Sam Consultant", survey.ConsultantPointOfContact);
+
+            ISurveyPointIterator points = survey.ProfileCenterlines.GetNext().Points;
+            Assert.Equal(2, points.Size);
+            ISurveyPoint first = points.GetItem(0);
+            Assert.Equal(-5.0, first.Z);
+            Assert.Equal(2.0, first.DepthWaterOver);
+            Assert.Equal(1.5, first.DepthMudOver);
+            Assert.Equal(6.5, first.DepthPipeline);
+            Assert.Equal(-1.0, first.WaterGroundSurfaceElevation);
+            Assert.Equal(Constants.NULL_DOUBLE, points.GetItem(1).DepthMudOver);
+            Assert.Equal(100.0, points.GetItem(1).Station, 6);
+        }
+
+        [Fact]
+        public void KeepsTheFirstBenchmarkConditionGageReadingAndEachWeatherObservation()
+        {
+            ISurvey survey = new SurveyFactory().OpenSurveyFile(TestData.Path("em/records.em"));
+            List<string> errors = TestData.Errors(survey.Errors);
+
+            IVerticalControlIterator benchmarks = survey.VerticalControls;
+            Assert.Equal("GOOD", benchmarks.GetItem(0).Condition);
+            Assert.Equal("POOR", benchmarks.GetItem(1).Condition);
+            Assert.Single(errors, e => e.Contains("Duplicate #V05"));
+            Assert.DoesNotContain(errors, e => e.Contains("Duplicate #T05"));
+
+            IGage gage = survey.Gages.GetNext();
+            Assert.Equal(2.50, gage.WaterSurfaceElevation);
+            Assert.Equal(new DateTime(2024, 5, 2, 8, 0, 0), gage.MeasurementDate);
+            Assert.Single(errors, e => e.Contains("Duplicate water surface elevation (#G03)"));
+            Assert.DoesNotContain(errors, e => e.Contains("Invalid Gage Record"));
+
+            IWeatherIterator weather = survey.Weather;
+            Assert.Equal(2, weather.Size);
+            Assert.Equal("70", weather.GetItem(0).Temperature);
+            Assert.Equal(new DateTime(2024, 5, 2), weather.GetItem(0).TimeStamp);
+            Assert.Equal("80", weather.GetItem(1).Temperature);
+        }
+
+        [Fact]
+        public void ReportsMissingHeadersAndDropsInvalidFeatures()
+        {
+            ISurvey survey = new SurveyFactory().OpenSurveyFile(TestData.Path("em/records.em"));
+            List<string> errors = TestData.Errors(survey.Errors);
+
+            Assert.Contains("9999999: Missing Job Number #H05", errors);
+            Assert.Contains("31: Prior Cross-section must have at least two points.", errors);
+            ICrossSectionIterator crossSections = survey.CrossSections;
+            Assert.Equal(1, crossSections.Size);
+            Assert.Equal("Pair", crossSections.GetNext().AltName);
+            Assert.Contains("33: Unrecognized Point Code: 'ZZ'", errors);
+            Assert.Contains(errors, e => e.StartsWith("40: Invalid Survey Area Geometry: The hole is not inside the external polygon"));
+            Assert.Equal(0, survey.Areas.GetNext().AreaRing.InternalRings.Size);
         }
     }
 }

@@ -1,0 +1,2 @@
+#H00 EM06
+#H20 Short Line
