@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 
@@ -540,7 +541,7 @@ namespace SvyDrv
             if (m_pGage != null)
             { return m_pGage.MeasurementDate; }
             else
-            { return DateTime.Parse("12/31/2000"); }            
+            { return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture); }            
         }//End get
        } //End WaterSurfaceTime
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using SvyDrv;
 
@@ -35,8 +36,7 @@ namespace SvyDrv
             m_dX = .0001;
             m_dY = .0001;
             m_strCode = string.Empty;
-            // This parse depends on the current culture, as in EMVerticalControl.
-            m_dtMDate = DateTime.Parse("12/31/2000");
+            m_dtMDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             m_strName = string.Empty;
             m_sbDescription = new StringBuilder();
         }//end constructor.

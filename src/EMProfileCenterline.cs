@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace SvyDrv
@@ -34,7 +35,7 @@ namespace SvyDrv
         public EMProfileCenterline()
         {
             m_pPoints = new System.Collections.Generic.List<EMSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse("12/31/2000");
+            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             m_bSuppressGageFlag  = false;
             
             m_strAltName  = "";
@@ -250,7 +251,7 @@ namespace SvyDrv
                     }
                     else
                     {
-                        return DateTime.Parse("12/31/2000");
+                        return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
                     }
                 }
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -671,8 +672,8 @@ namespace SvyDrv
             m_bCurrentMiscShotPointDescUsed = false;
             m_strFileVersion = "EM06";
             m_strOriginalFileName = "";
-            m_dtSurveyStartDate = DateTime.Parse("12/31/2000");
-            m_dtSurveyEndDate = DateTime.Parse("12/31/2000");
+            m_dtSurveyStartDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtSurveyEndDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             m_dVerticalAccuracy = 0.0001;
             m_strVerticalAccuracyClass = "";
             m_strHorizontalDatum = "";
@@ -698,7 +699,7 @@ namespace SvyDrv
             m_strFilename = string.Empty;
             m_lLineNumber = 0;
             m_dCurrentVerticalAdjustment = 0d;
-            m_dtCurrentDate = DateTime.Parse("12/31/2000");
+            m_dtCurrentDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             m_pCurrentMiscShotPoint = null;
             m_pCurrentCrossSection = null;
             m_sbCurrentCrossSectionDesc = new StringBuilder();
@@ -728,7 +729,7 @@ namespace SvyDrv
             m_codeDictionary = new Dictionary<string, string>();
             m_pErrors = new GenericSurveyErrorQueue();
             m_lLastWeatherRecordLine = 0;
-            m_dtCurrentWSEDate = DateTime.Parse("12/31/2000");
+            m_dtCurrentWSEDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -1761,7 +1762,7 @@ namespace SvyDrv
                 case "04":
                     // 12/31/2000 means no time has been set yet, so a second #G04 for the same
                     // gage is ignored.
-                    if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000")) != 0)
+                    if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture)) != 0)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate measurement date/time (#G04) record ignored for " + gage.Name + ". (Make sure a separate #G02 record exists for each gage reading) This value will be ignored :" + _strRecordContents, true);
                         break;
@@ -2773,7 +2774,7 @@ namespace SvyDrv
                 IGage gage = m_pCurrentGage;
                 // A gage must have both a time and an elevation by the time a feature is declared.
                 // The check repeats for each feature while that gage stays current.
-                if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000")) == 0 || gage.WaterSurfaceElevation.CompareTo(0.0001) == 0)
+                if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture)) == 0 || gage.WaterSurfaceElevation.CompareTo(0.0001) == 0)
                 {
                     raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid Gage Record. Gage must define a time (#G04) and water surface elevation (#G03) before the declaration of a feature record (#X01, #P01, #M01, or #A01)", true);
                 }

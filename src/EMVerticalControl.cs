@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using SvyDrv;
 
 namespace SvyDrv
@@ -44,9 +45,7 @@ namespace SvyDrv
             m_dX = .0001;
             m_dY = .0001;
             m_dVAdjustment = 0;
-            // DateTime.Parse follows the current culture, so this month-first text can fail under
-            // cultures that put the day first.
-            m_dtSurveyDate = DateTime.Parse("12/31/2000");
+            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             m_strEpoch = "";
             m_strName = "";
             m_strVerticalDatum = "";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -37,7 +38,7 @@ namespace SvyDrv
         /// Fallback date kept when no T03 record is seen; ParseUtilities.ParseDate decides what a
         /// bad T03 date yields.
         /// </summary>
-        private DateTime m_dtSurveyDate = Convert.ToDateTime("12/31/2000");
+        private DateTime m_dtSurveyDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
         private List<LMN830CrossSection> m_CrossSections;
 	    private int	m_lCurrentPid;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -172,7 +173,7 @@ namespace SvyDrv
                         }
                         else
                         {
-                            m_dtTraverseDate = Convert.ToDateTime("12/31/2000");
+                            m_dtTraverseDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
                         }
                         break;
                     case 1:
@@ -254,7 +255,7 @@ namespace SvyDrv
             m_pErrors = new GenericSurveyErrorQueue();
             m_pTraversePoints = new List<NORVILIATraversePoint>();
             m_lLineNumber = 0;
-            m_dtTraverseDate = Convert.ToDateTime("12/31/2000");
+            m_dtTraverseDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
         }
 
         ~NORVILIATraverse()

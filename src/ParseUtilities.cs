@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -30,9 +31,9 @@ namespace SvyDrv {
         }
 
         public static DateTime ParseDate(IMonitor _monitor, String _strLine, String _strErrDesc) {
-            // Fallback date if parsing fails; the literal itself is parsed with the current
-            // culture.
-            DateTime dateTime = DateTime.Parse("12/31/2000");
+            // Fallback date if parsing fails; the month-first literal is parsed with the
+            // invariant culture so that it reads the same on every machine.
+            DateTime dateTime = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             _strLine = _strLine.Trim();
             try {
                 dateTime = DateTime.Parse(_strLine);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -16,7 +17,7 @@ namespace SvyDrv
         public ProProfileCenterline()
         {
             m_pPoints = new List<ProSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse("12/31/2000");
+            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -188,7 +189,7 @@ namespace SvyDrv
         /// </summary>
         public DateTime WaterSurfaceTime
         {
-            get { return DateTime.Parse("12/31/2000"); }
+            get { return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture); }
         }
 
         /// <summary>

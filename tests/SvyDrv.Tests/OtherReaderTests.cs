@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 using SvyDrv;
 
@@ -136,6 +138,30 @@ namespace SvyDrv.Tests
             ITraverse traverse = factory.OpenTraverseFile(TestData.Path("trav/bad.83"));
             Assert.Equal(new[] { "30: , not a numeric value : abc           " }, TestData.Errors(traverse.Errors));
             Assert.Equal(3, traverse.TraversePoints.Size);
+        }
+
+        [Fact]
+        public void EveryReaderOpensUnderADayFirstCulture()
+        {
+            SurveyFactory factory = new SurveyFactory();
+            DateTime unset = new DateTime(2000, 12, 31);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                ISurvey em = factory.OpenSurveyFile(TestData.Path("em/features.em"));
+                Assert.Equal(unset, em.CrossSections.GetNext().WaterSurfaceTime);
+                Assert.Equal(unset, em.MiscShotPoints.GetNext().WaterSurfaceTime);
+                Assert.Equal(unset, em.ProfileCenterlines.GetNext().WaterSurfaceTime);
+                Assert.Equal("J-100", factory.OpenSurveyFile(TestData.Path("em/headers.em")).JobNumber);
+                Assert.Contains(TestData.Errors(factory.OpenSurveyFile(TestData.Path("lmn/bad.830")).Errors), e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
+                Assert.Equal(unset, factory.OpenSurveyFile(TestData.Path("pro/line.pro")).ProfileCenterlines.GetNext().WaterSurfaceTime);
+                Assert.Equal("T-83 Levee Traverse", factory.OpenTraverseFile(TestData.Path("trav/levee.83")).JobNumber);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
