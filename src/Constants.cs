@@ -218,7 +218,7 @@ namespace SvyDrv
         public const string SMD_WEATHER_HUMIDITY = "sellano/weather/obs[X]/humidity";
         public const string SMD_WEATHER_WIND_SPEED = "sellano/weather/obs[X]/windspeed";
         public const string SMD_WEATHER_WIND_DIRECTION = "sellano/weather/obs[X]/winddirection";
-        public const string SMD_WEATHER_PRESSURE = "sellano/weather/obj[X]/pressure";
+        public const string SMD_WEATHER_PRESSURE = "sellano/weather/obs[X]/pressure";
 
 
     };

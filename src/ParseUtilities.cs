@@ -137,8 +137,12 @@ namespace SvyDrv {
                 return val;
             }
 
-            // A leading minus sign adds an empty first part, so "-12-30-00" splits into four parts
-            // and its degrees parse as 0.0001.
+            // A leading minus sign negates the whole angle, so "-0-10-00" gives -0.1667. It is
+            // taken off first, since it would otherwise split off an empty first part.
+            bool bNegative = strAngle.StartsWith("-");
+            if (bNegative) {
+                strAngle = strAngle.Substring(1);
+            }
             string[] lHandle = strAngle.Split('-');
             if (lHandle.Length < 3) {
                 _monitor.AppendError(_strErrDesc + ": Invalid Angle - angle should be written as three numbers separated by dashes : " + _strLine);
@@ -158,6 +162,9 @@ namespace SvyDrv {
             Double dMinutes = ParseDouble(_monitor, lHandle[1], _strErrDesc);
             Double dSeconds = ParseDouble(_monitor, lHandle[2], _strErrDesc);
             val = dDegrees + dMinutes / 60 + dSeconds / 3600;
+            if (bNegative) {
+                val = -val;
+            }
 
             return val;
         }

@@ -75,7 +75,8 @@ namespace SvyDrv
 						string _key =tokens[0].Trim().ToUpper() +","+tokens[1].Trim().ToUpper()+","+ tokens[2].Trim().ToUpper()+","+tokens[3].Trim().ToUpper();
 						m_lookupTable.Add(_key, int.Parse(tokens[8]));
 						//don't load a dictionary entry if the bounds are not parseable
-						if(Regex.IsMatch(tokens[4], @"^\d+$") && Regex.IsMatch(tokens[5], @"^\d+$") && Regex.IsMatch(tokens[6], @"^\d+$") && Regex.IsMatch(tokens[7], @"^\d+$")){
+						double _dBound;
+						if(double.TryParse(tokens[4], out _dBound) && double.TryParse(tokens[5], out _dBound) && double.TryParse(tokens[6], out _dBound) && double.TryParse(tokens[7], out _dBound)){
 							double[] _bounds= new double[4];
 							_bounds[0] = double.Parse(tokens[4]);
 							_bounds[1] = double.Parse(tokens[5]);
@@ -242,17 +243,24 @@ namespace SvyDrv
 		public void LoadVerticalTable(string _strVerticalFilePath)
 		{
 			m_verticalLookupTable = new List<string>();
-			StreamReader reader = new StreamReader(File.OpenRead(_strVerticalFilePath));
-			        //skip past the header line
-			        String line1 = reader.ReadLine();
-			
-			while (!reader.EndOfStream)
+			using (StreamReader reader = new StreamReader(File.OpenRead(_strVerticalFilePath)))
 			{
-				string line = reader.ReadLine();
-				string[] tokens = line.Split(new char[] { ',' });
-				string _key = tokens[0].Trim().ToUpper() + "," + tokens[1].Trim().ToUpper();
+				        //skip past the header line
+				        String line1 = reader.ReadLine();
+				
+				while (!reader.EndOfStream)
+				{
+					string line = reader.ReadLine();
+					string[] tokens = line.Split(new char[] { ',' });
+					// A blank line or one without a comma holds no datum and epoch pair.
+					if (tokens.Length < 2)
+					{
+						continue;
+					}
+					string _key = tokens[0].Trim().ToUpper() + "," + tokens[1].Trim().ToUpper();
 
-				m_verticalLookupTable.Add(_key);
+					m_verticalLookupTable.Add(_key);
+				}
 			}
 
 		}

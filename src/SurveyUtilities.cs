@@ -265,10 +265,11 @@ namespace SvyDrv
 				return Constants.SURVEY_INVALID_DATA;
 			}
 			
-			// A vertical line (equal x) is returned as invalid data rather than 0 or 180, so the
-			// dx == 0 branches below are never reached.
+			// A vertical line (equal x) runs due north (0) or due south (180); the same point
+			// twice has no direction and gives invalid data. The dx == 0 branches below are
+			// never reached.
 			if (x1 == x2)
-				_answer = Constants.SURVEY_INVALID_DATA;
+				_answer = (y2 > y1) ? 0 : (y2 < y1) ? 180 : Constants.SURVEY_INVALID_DATA;
 			else
 			{
 				dy = (y2 - y1);

@@ -75,7 +75,9 @@ namespace SvyDrv.Tests
         {
             Assert.Equal(45.0, SurveyUtilities.GridAzimuth(0, 0, 1, 1), 6);
             Assert.Equal(315.0, SurveyUtilities.GridAzimuth(0, 0, -1, 1), 6);
-            Assert.Equal(Constants.NULL_DOUBLE, SurveyUtilities.GridAzimuth(0, 0, 0, 1));
+            Assert.Equal(0.0, SurveyUtilities.GridAzimuth(0, 0, 0, 1));
+            Assert.Equal(180.0, SurveyUtilities.GridAzimuth(0, 1, 0, 0));
+            Assert.Equal(Constants.NULL_DOUBLE, SurveyUtilities.GridAzimuth(0, 1, 0, 1));
         }
     }
 }

@@ -85,6 +85,15 @@ namespace SvyDrv.Tests
 
             Assert.True(domain.IsValidVerticalCoordSystemCombo("navd88", "2006.81"));
             Assert.False(domain.IsValidVerticalCoordSystemCombo("NAVD88", "1999"));
+
+            // Signed, decimal and padded bounds load; a line without a pair is skipped.
+            SurveyCoordinateSystemDomain loaded = new SurveyCoordinateSystemDomain();
+            loaded.LoadTable(TestData.Path("coordsys/COORDSYS.csv"));
+            Assert.Equal(-100.5, loaded.LookupMinX(9001));
+            Assert.True(loaded.IsXYInBoundingBox(9001, -100, 50.25));
+            loaded.LoadVerticalTable(TestData.Path("coordsys/VERT_COORDSYS.csv"));
+            Assert.True(loaded.IsValidVerticalCoordSystemCombo("NAVD88", "2006.81"));
+            Assert.False(loaded.IsValidVerticalCoordSystemCombo("NAVD88", "2004.65"));
         }
     }
 }
