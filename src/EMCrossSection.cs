@@ -153,10 +153,12 @@ namespace SvyDrv
        /// <param name="_strAltName"> This is the alternate name that was used to survey the range (and may also be recorded in the field book).</param>
        public EMCrossSection(Double _dStartX, Double _dStartY, Double _dStopX, Double _dStopY, DateTime _dtSurveyDate, Double _dStation, String _strAltName)
        {
-           // The constructor does not set the water surface or baseline intercept fields, so they
-           // keep their default of 0 and not the missing-value marker used by the other
-           // constructor.
+           // The water surface and baseline intercept fields start at the missing-value marker,
+           // as in the other constructor.
            m_pPoints = new List<EMSurveyPoint>();
+           m_dWaterSurfaceElevation = Global.NullReplaceDouble;
+           m_dBaselineIntersectX = Global.NullReplaceDouble;
+           m_dBaselineIntersectY = Global.NullReplaceDouble;
            m_dStartX = _dStartX;
            m_dStartY = _dStartY;
            m_dStopX = _dStopX;
@@ -321,8 +323,8 @@ namespace SvyDrv
        /// </summary>
        public String Description
        {
-           // Trims on set, so a null value throws.
-           set { m_strDescription = value.Trim(); }
+           // Trims on set; null is kept as null.
+           set { m_strDescription = (value == null) ? null : value.Trim(); }
             get { return m_strDescription; }
         }//End Description
 

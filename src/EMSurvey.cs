@@ -396,9 +396,9 @@ namespace SvyDrv
             get
             {
                 EMBaseline baseline = null;
-                // Compares names case-insensitively against the full survey path. The check below
-                // compares the full built path case-sensitively.
-                if (m_strBaselineFilename.ToLower().CompareTo(m_strFilename.ToLower()) == 0)
+                // Compares the #B00 name with the survey's own file name, and below the built path
+                // with the survey path, both case-insensitively.
+                if (m_strBaselineFilename.ToLower().CompareTo(Path.GetFileName(m_strFilename).ToLower()) == 0)
                 {
                     SurveyUtilities.PropogateError(m_pErrors, m_strFilename, Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, m_lBaselineLineNumber, "Invalid baseline filename. #B00 record can not be the same as the survey file name.");
                     return null;
@@ -410,7 +410,7 @@ namespace SvyDrv
                     string baselinePath = directory + '\\' + m_strBaselineFilename;
                     if (File.Exists(baselinePath))
                     {
-                        if (baselinePath.CompareTo(m_strFilename) == 0)
+                        if (baselinePath.ToLower().CompareTo(m_strFilename.ToLower()) == 0)
                         {
                             SurveyUtilities.PropogateError(m_pErrors, m_strFilename, Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, m_lBaselineLineNumber, "Invalid baseline filename. #B00 record can not be the same as the survey file name.");
                             return null;
@@ -2031,12 +2031,17 @@ namespace SvyDrv
                     m_profiles.Add(m_pCurrentProfile);
                     break;
                 case "10":
+                    // #P10 requires an open profile from #P01.
+                    if (m_pCurrentProfile == null)
+                    {
+                        raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Submission Type (#P10) specified out of order. #P10 records must be recorded after #P01 records.", true);
+                        break;
+                    }
                     m_bFoundSubmissionType = true;
                     _strRecordContents = _strRecordContents.Trim();
                     switch (_strRecordContents.ToUpper())
                     {
                         case "PERMIT":
-                            // #P10 requires an open profile from #P01.
                             m_pCurrentProfile.SubmissionType = _strRecordContents;
                             break;
                         case "ASBUILT":
@@ -2308,6 +2313,12 @@ namespace SvyDrv
         /// </summary>
         public void DispatchArea(string _strSecondaryCode, string _strRecordContents)
         {
+            // Every code but #A01 needs an open area from #A01.
+            if (m_pCurrentArea == null && _strSecondaryCode.CompareTo("01") != 0)
+            {
+                raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Survey Area record (#A" + _strSecondaryCode + ") specified out of order. #A02, #A03 and description records must be recorded after #A01 records.", true);
+                return;
+            }
             switch (_strSecondaryCode)
             {
                 case "01":
@@ -2331,7 +2342,6 @@ namespace SvyDrv
                     m_areas.Add(m_pCurrentArea);
                     break;
                 case "02":
-                    // #A02 and #A03 require an open area from #A01.
                     m_pCurrentArea.AddNewHole();
                     // A new hole resets both flags so the new ring is validated.
                     m_bCurrentAreaHoleHasError = false;
@@ -2445,7 +2455,6 @@ namespace SvyDrv
                     // without further messages beyond those from parsing.
                     if (surveyPoint.X != 0.0001 && surveyPoint.Y != 0.0001 && surveyPoint.Z != 0.0001)
                     {
-                        m_iPointCount++;
                         // Any non-zero elevation marks the file as having surveyed elevations,
                         // which makes the vertical datum required.
                         if (surveyPoint.Z != 0d)
@@ -2454,6 +2463,8 @@ namespace SvyDrv
                         }
                         if (m_pCurrentProfile != null)
                         {
+                            // Only points kept on a profile count toward the ASBUILT minimum.
+                            m_iPointCount++;
                             m_pCurrentProfile.AddPoint(point);
                         }
                         else

@@ -134,6 +134,8 @@ namespace SvyDrv
 			pRetWeather.WindDirection = m_strWindDirection;
 			pRetWeather.WindSpeed = m_strWindSpeed;
             pRetWeather.TimeStamp = m_dtDateTime;
+            pRetWeather.FieldBook = m_strFieldBook;
+            pRetWeather.PageNumber = m_strPageNumber;
 
 			return	pRetWeather;
 		}
