@@ -148,6 +148,7 @@ namespace SvyDrv
             // The survey-wide date is a default. An A02 record with a date that parses overrides
             // it below.
             m_dtDateTime = pSurvey.SurveyDate;
+            m_dWse = Global.NullReplaceDouble;
 
             //Allocate storage
             Int32  i;
@@ -307,9 +308,10 @@ namespace SvyDrv
                         { strWse = ParseUtilities.ParseString(pLine, 85, 7); }
                         else if (pLine.Length > 85)
                         { strWse = ParseUtilities.ParseString(pLine, 85, -1); }
-                        // TryParse sets m_dWse to 0 when parsing fails, so a blank or bad WSE
-                        // gives 0 here, not Global.NullReplaceDouble.
-                        if (Double.TryParse(strWse, out m_dWse) && m_pGage != null)
+                        // A blank or bad WSE gives Global.NullReplaceDouble, not TryParse's 0.
+                        if (!Double.TryParse(strWse, out m_dWse))
+                        { m_dWse = Global.NullReplaceDouble; }
+                        else if (m_pGage != null)
                         {
                             m_pGage.WaterSurfaceElevation = m_dWse;
                         }//If the Wse could be parsed and a gage exists
@@ -351,8 +353,10 @@ namespace SvyDrv
                             }//If parsed the fractional hours
 
                             //Initialize the
-                            //user's survey date.
-                            m_dtDateTime = DateTime.Parse(strDateTime);
+                            //user's survey date. An hour field that does not make a clock
+                            //time (decimal, out of range or too short) keeps the bare date.
+                            if (!DateTime.TryParse(strDateTime, out m_dtDateTime))
+                            { m_dtDateTime = dt; }
 
                             //Synchronize the gage with the survey date
                             //if the gage exists.
@@ -642,8 +646,7 @@ namespace SvyDrv
         {
             get
             {
-                // 0 when the A02 WSE was missing or could not be parsed, because of the TryParse
-                // failure above.
+                // Global.NullReplaceDouble when the A02 WSE was missing or could not be parsed.
                 return m_dWse;
             }
         }//End WaterSurfaceElevation

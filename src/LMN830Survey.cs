@@ -146,13 +146,18 @@ namespace SvyDrv
 
 		/// <summary>
 		/// Order matters: the code dictionary is loaded before any record is parsed, the
-		/// cross-section list is reset so a second call does not append to the first file's data,
-		/// and header checks run only after every record has been seen.
+		/// cross-section list and the header fields are reset so a second call does not keep the
+		/// first file's data, and header checks run only after every record has been seen.
 		/// </summary>
 		public void OpenSurvey(string _strFileName)
         {
             m_lCurrentPid = 0;
+            m_bFound_T01 = false;
+            m_strOriginalFileName = m_strSurveyOrder = m_strHorizontalDatum = m_strJobNumber = m_strUnits = m_strProjection = "";
+            m_strLocation = m_strContractor = m_strTitle = m_strVerticalDatum = m_strEpoch = m_strBankReference = m_strChannel = "";
+            m_dtSurveyDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
             m_strFilename = _strFileName;
+            m_codeDictionary = new Dictionary<string, string>();
             SurveyUtilities.LoadCodesDat(m_strFilename, ref m_codeDictionary);
 
             m_CrossSections = new List<LMN830CrossSection>();
@@ -358,6 +363,8 @@ namespace SvyDrv
                 else
                 {
                     m_lLineNumber++;
+                    // The 1-based number of the cross-section's first line.
+                    m_lLastRecordLineNumber = m_lLineNumber;
                     strRetLine = strRetLine + "\n";
                     while (m_lLineNumber < m_aFileHandle.Length)
                     {

@@ -162,10 +162,10 @@ namespace SvyDrv
                 {
                     case 0:
                         // Number
-                        m_strJobNumber = strData.Substring(7, 50).Trim();
-                        // An unreadable or absent date falls back to 12/31/2000, the same default
-                        // as the constructor.
-                        string strTmp = strData.Substring(121).Trim();	// Date
+                        m_strJobNumber = strData.Substring(7, Math.Min(50, strData.Length - 7)).Trim();
+                        // An unreadable or absent date, or a line too short for one, falls back to
+                        // 12/31/2000, the same default as the constructor.
+                        string strTmp = ParseUtilities.ParseString(strData, 121);	// Date
                         DateTime parsedDate;
                         if (DateTime.TryParse(strTmp, out parsedDate))
                         {

@@ -34,8 +34,7 @@ namespace SvyDrv
         /// </summary>
         public void Initialize()
         {
-            // Size returns m_lCurrent, so resetting to 1 keeps Size at one and re-arms GetNext for
-            // the single profile. With no profile it stays 0.
+            // Resetting to 1 re-arms GetNext for the single profile. With no profile it stays 0.
             if (m_pProfile == null)
             {
                 m_lCurrent = 0;
@@ -68,8 +67,6 @@ namespace SvyDrv
             // later calls return null until Initialize.
             if (m_lCurrent != 1)
             { return null; }
-            // Because Size reads m_lCurrent, Size reports 2 after GetNext until Initialize is
-            // called.
             m_lCurrent++;
             return m_pProfile;            
         }//End GetNext()
@@ -101,8 +98,8 @@ namespace SvyDrv
         /// </summary>
         public Int32 Size 
         {
-            // This is the cursor, not a stored count, so it depends on how far iteration has gone.
-            get { return m_lCurrent; }
+            // One when a profile is set, whatever the cursor.
+            get { return (m_pProfile == null) ? 0 : 1; }
         }//End Size
         #endregion
 

@@ -88,8 +88,8 @@ namespace SvyDrv
                 m_pProfile = new ProProfileCenterline();
                 m_aFileHandle = File.ReadAllLines(_strFileName);
 
-                // An empty return ends the loop. ReadNextRecord returns empty at end of file, but
-                // also for a blank line, so a blank line stops the read.
+                // An empty return ends the loop. ReadNextRecord returns empty only at end of file;
+                // it skips blank lines.
                 for (string lineRead = ReadNextRecord(); lineRead != string.Empty; lineRead = ReadNextRecord())
                 {
                     DispatchRecord(lineRead);
@@ -165,6 +165,9 @@ namespace SvyDrv
             // dispatching carry the 1-based number of that line.
             m_lLineNumber++;
 
+            // A blank line holds no record; the next line is read instead.
+            if (_strLine.Length == 0) return ReadNextRecord();
+
             //Check if it is a T record, if it is, then return it as is.
             if (_strLine[0] == 'T') return _strLine;
 
@@ -220,8 +223,8 @@ namespace SvyDrv
 
                     bool HorizDatumFail = false;
 
-                    // Only a length of 73 is checked, yet Substring(73, 6) needs 79 characters, so
-                    // a shorter line throws and aborts the open.
+                    // The datum is read from column 74 for up to 6 characters, so a line of 73 to 78
+                    // characters gives what it holds.
                     if (_lRecordLength >= 73)
                     {
                         // Offsets are 0-based: index 19 is column 20 and index 49 is column 50,
@@ -229,7 +232,7 @@ namespace SvyDrv
                         m_strOriginalFileName = _strRecord.Substring(19, 21).Trim();
                         m_strSurveyOrder = _strRecord.Substring(49, 1).Trim();
 
-                        string _strHorizDatum = _strRecord.Substring(73, 6).Trim();
+                        string _strHorizDatum = _strRecord.Substring(73, Math.Min(6, _lRecordLength - 73)).Trim();
 
                         m_strHorizontalDatum = SurveyValueDomain.Instance.LookupValue("HORIZONTAL_DATUM", _strHorizDatum);
 
@@ -272,8 +275,8 @@ namespace SvyDrv
                             raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid Units of Measure in T02: " + _strUnits);        
                         }
 
-                        // Substring(73, 7) needs at least 80 characters.
-                        string _strVertDatum = _strRecord.Substring(73, 7).Trim();
+                        // Up to 7 characters from column 74.
+                        string _strVertDatum = _strRecord.Substring(73, Math.Min(7, _lRecordLength - 73)).Trim();
 
                         m_strVerticalDatum = SurveyValueDomain.Instance.LookupValue("VERTICAL_DATUM", _strVertDatum);
                         if (m_strVerticalDatum == "")
@@ -316,8 +319,8 @@ namespace SvyDrv
                       
                         }
                         // The epoch is read from index 74 to the end of the line, which is one
-                        // column later than T01 and T02 use.
-                        string _strEpoch = _strRecord.Substring(74).Trim();
+                        // column later than T01 and T02 use; a 73-character line has none.
+                        string _strEpoch = ParseUtilities.ParseString(_strRecord, 74);
 
                         m_strEpoch = SurveyValueDomain.Instance.LookupValue("VERTICAL_EPOCH", _strEpoch);
 
@@ -342,12 +345,12 @@ namespace SvyDrv
 
                 case "T04":
                     {
-                        // The message says 50 characters, but the test needs 51. Substring(49, 3)
-                        // needs 52, so a 51-character line throws.
+                        // The message says 50 characters, but the test needs 51. The channel takes up
+                        // to 3 characters from column 50.
                         if (_lRecordLength > 50)
                         {
                             m_strBankReference = _strRecord.Substring(19, 3).Trim();
-                            m_strChannel = _strRecord.Substring(49, 3).Trim();
+                            m_strChannel = _strRecord.Substring(49, Math.Min(3, _lRecordLength - 49)).Trim();
                         }
                         else
                         {
@@ -388,10 +391,14 @@ namespace SvyDrv
                         // The joined data block is split back into lines. Blank lines are skipped
                         // and do not use up a point id.
                         string[] strLines = _strRecord.Split('\n');
+                        // The block runs to the end of the file and ends in '\n', so its first
+                        // line has this 1-based number; each line sets the counter for its errors.
+                        int lFirstLine = m_lLineNumber - strLines.Length + 2;
                         for (int i = 0; i < strLines.Length; i++)
                         {
                             //Do not allow empty lines!
                             string strTest = strLines[i];
+                            m_lLineNumber = lFirstLine + i;
                             // The point id only advances when AddPointFromLine accepts the line,
                             // so accepted points get consecutive ids starting at 0.
                             if( strTest.Trim().Length > 0 &&

@@ -47,11 +47,10 @@ namespace SvyDrv
                 dX0 = pSp.X - _dStartX;
                 dY0 = pSp.Y - _dStartY;
 
-                // Numerator and denominator are the same expression, so dScalar is 1 unless the
-                // dot product is zero, where it is NaN.
-                dScalar = ( ( dX0 * dX21 + dY0 * dY21 ) / ( dX0 * dX21 + dY0 * dY21 ) );
-                // The dot product can be negative for points behind the start, giving NaN here.
-                dLen = Math.Sqrt( dX0 * dX21 + dY0 * dY21);
+                // dScalar is the fraction along the start-stop line at which the point projects;
+                // times the line's length it is the station, negative for points behind the start.
+                dScalar = ( ( dX0 * dX21 + dY0 * dY21 ) / ( dX21 * dX21 + dY21 * dY21 ) );
+                dLen = Math.Sqrt( dX21 * dX21 + dY21 * dY21);
                 dStation = dLen * dScalar;
                 dPX = _dStartX + ( dScalar * dX21 );
                 dPY = _dStartY + ( dScalar * dY21 );

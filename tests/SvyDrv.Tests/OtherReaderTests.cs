@@ -129,10 +129,18 @@ namespace SvyDrv.Tests
             List<string> lmnErrors = TestData.Errors(lmn.Errors);
             Assert.Contains(lmnErrors, e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
             Assert.Contains(lmnErrors, e => e.StartsWith("10: Error Parsing Elevation in Range Data Block"));
-            Assert.Equal(2, lmn.CrossSections.Size);
+            ICrossSectionIterator lmnCrossSections = lmn.CrossSections;
+            Assert.Equal(2, lmnCrossSections.Size);
+            // An hour field out of range keeps the A02 date alone.
+            Assert.Equal(new DateTime(2024, 5, 2), lmnCrossSections.GetNext().SurveyDate);
 
+            // Header lines cut short after their last field, and a blank line before the data.
             ISurvey pro = factory.OpenProSurveyFile(TestData.Path("pro/bad.pro"));
-            Assert.Contains(TestData.Errors(pro.Errors), e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
+            List<string> proErrors = TestData.Errors(pro.Errors);
+            Assert.Contains(proErrors, e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
+            Assert.Contains("3: Invalid Vertical Epoch in T03: ", proErrors);
+            Assert.Equal("NAD83", pro.HorizontalDatum);
+            Assert.Equal("NAVD88", pro.VerticalDatum);
             Assert.Equal(3, pro.ProfileCenterlines.GetNext().Points.Size);
 
             ITraverse traverse = factory.OpenTraverseFile(TestData.Path("trav/bad.83"));
