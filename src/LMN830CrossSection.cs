@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -324,7 +325,7 @@ namespace SvyDrv
                         DateTime dt;
                         // An unparseable date keeps the survey-wide date. The hour field is read
                         // only after the date parses.
-                        if (DateTime.TryParse(strDateTime, out dt))
+                        if (DateTime.TryParse(strDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
                         {
                             //Try to Parse time for fractional hours.
                             String strFracHour = ParseUtilities.ParseString(pLine, 119, 4);
@@ -355,7 +356,7 @@ namespace SvyDrv
                             //Initialize the
                             //user's survey date. An hour field that does not make a clock
                             //time (decimal, out of range or too short) keeps the bare date.
-                            if (!DateTime.TryParse(strDateTime, out m_dtDateTime))
+                            if (!DateTime.TryParse(strDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out m_dtDateTime))
                             { m_dtDateTime = dt; }
 
                             //Synchronize the gage with the survey date

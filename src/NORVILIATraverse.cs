@@ -167,7 +167,7 @@ namespace SvyDrv
                         // 12/31/2000, the same default as the constructor.
                         string strTmp = ParseUtilities.ParseString(strData, 121);	// Date
                         DateTime parsedDate;
-                        if (DateTime.TryParse(strTmp, out parsedDate))
+                        if (DateTime.TryParse(strTmp, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                         {
                             m_dtTraverseDate = parsedDate;
                         }

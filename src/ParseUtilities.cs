@@ -31,12 +31,12 @@ namespace SvyDrv {
         }
 
         public static DateTime ParseDate(IMonitor _monitor, String _strLine, String _strErrDesc) {
-            // Fallback date if parsing fails; the month-first literal is parsed with the
-            // invariant culture so that it reads the same on every machine.
+            // Fallback date if parsing fails. Survey dates are month-first, like the literal, so
+            // both are parsed with the invariant culture and read the same on every machine.
             DateTime dateTime = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
             _strLine = _strLine.Trim();
             try {
-                dateTime = DateTime.Parse(_strLine);
+                dateTime = DateTime.Parse(_strLine, CultureInfo.InvariantCulture);
             }
             catch (Exception ) {
                 _monitor.AppendError(_strErrDesc + ", invalid date value : " + _strLine);
@@ -73,7 +73,7 @@ namespace SvyDrv {
             _strLine = _strLine.Trim();
 
             try {
-                dateTime = DateTime.Parse(_strLine);
+                dateTime = DateTime.Parse(_strLine, CultureInfo.InvariantCulture);
             }
             catch (Exception ) {
                 _monitor.AppendError(_strErrDesc + ", invalid time value : " + _strLine);

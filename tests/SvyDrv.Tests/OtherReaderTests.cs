@@ -149,7 +149,7 @@ namespace SvyDrv.Tests
         }
 
         [Fact]
-        public void EveryReaderOpensUnderADayFirstCulture()
+        public void EveryReaderReadsMonthFirstDatesUnderADayFirstCulture()
         {
             SurveyFactory factory = new SurveyFactory();
             DateTime unset = new DateTime(2000, 12, 31);
@@ -161,10 +161,11 @@ namespace SvyDrv.Tests
                 Assert.Equal(unset, em.CrossSections.GetNext().WaterSurfaceTime);
                 Assert.Equal(unset, em.MiscShotPoints.GetNext().WaterSurfaceTime);
                 Assert.Equal(unset, em.ProfileCenterlines.GetNext().WaterSurfaceTime);
-                Assert.Equal("J-100", factory.OpenSurveyFile(TestData.Path("em/headers.em")).JobNumber);
+                Assert.Equal(new DateTime(2024, 5, 2), factory.OpenSurveyFile(TestData.Path("em/headers.em")).SurveyDate);
                 Assert.Contains(TestData.Errors(factory.OpenSurveyFile(TestData.Path("lmn/bad.830")).Errors), e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
+                Assert.Equal(new DateTime(2024, 5, 2, 14, 15, 0), factory.OpenSurveyFile(TestData.Path("lmn/lake.830")).CrossSections.GetNext().SurveyDate);
                 Assert.Equal(unset, factory.OpenSurveyFile(TestData.Path("pro/line.pro")).ProfileCenterlines.GetNext().WaterSurfaceTime);
-                Assert.Equal("T-83 Levee Traverse", factory.OpenTraverseFile(TestData.Path("trav/levee.83")).JobNumber);
+                Assert.Equal(new DateTime(2023, 6, 15), factory.OpenTraverseFile(TestData.Path("trav/levee.83")).TraverseDate);
             }
             finally
             {
