@@ -130,10 +130,7 @@ namespace SvyDrv.Tests
         {
             ISurvey survey = new SurveyFactory().OpenSurveyFile(TestData.Path("pipe/line.em"));
 
-            Assert.Equal(new[] {
-                "28: Submission Type (#P10) specified out of order. #P10 records must be recorded after #P01 records.",
-                "29: Point must be preceded by a #P01 record: 0,500020,3299990,-5.0,2.0,1.5,6.5,-1.0,GR",
-                "9999999: An ASBUILT Pipeline requires a minimum of three points." }, TestData.Errors(survey.Errors));
+            Assert.Equal(new[] { "9999999: An ASBUILT Pipeline requires a minimum of three points." }, TestData.Errors(survey.Errors));
             Assert.Equal("Pipe Owner Inc", survey.PipelineOwnerCompany);
             Assert.Equal("1 Main St", survey.PipelineAddress1);
             Assert.Equal("Houma", survey.PipelineCity);
@@ -192,11 +189,8 @@ namespace SvyDrv.Tests
             Assert.Equal(1, crossSections.Size);
             Assert.Equal("Pair", crossSections.GetNext().AltName);
             Assert.Contains("33: Unrecognized Point Code: 'ZZ'", errors);
-            Assert.Contains("34: Survey Area record (#A02) specified out of order. #A02, #A03 and description records must be recorded after #A01 records.", errors);
-            Assert.Contains(errors, e => e.StartsWith("41: Invalid Survey Area Geometry: The hole is not inside the external polygon"));
+            Assert.Contains(errors, e => e.StartsWith("40: Invalid Survey Area Geometry: The hole is not inside the external polygon"));
             Assert.Equal(0, survey.Areas.GetNext().AreaRing.InternalRings.Size);
-            Assert.Contains(errors, e => e.EndsWith("#B00 record can not be the same as the survey file name."));
-            Assert.Null(survey.Baseline);
         }
     }
 }

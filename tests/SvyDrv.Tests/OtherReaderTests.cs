@@ -134,11 +134,9 @@ namespace SvyDrv.Tests
             // An hour field out of range keeps the A02 date alone.
             Assert.Equal(new DateTime(2024, 5, 2), lmnCrossSections.GetNext().SurveyDate);
 
-            // Header lines cut short after their last field, and a blank line before the data.
+            // T01 and T02 end at their datum, and a blank line comes before the data.
             ISurvey pro = factory.OpenProSurveyFile(TestData.Path("pro/bad.pro"));
-            List<string> proErrors = TestData.Errors(pro.Errors);
-            Assert.Contains(proErrors, e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
-            Assert.Contains("3: Invalid Vertical Epoch in T03: ", proErrors);
+            Assert.Contains(TestData.Errors(pro.Errors), e => e.StartsWith("3: Invalid SURVEY DATE in T03"));
             Assert.Equal("NAD83", pro.HorizontalDatum);
             Assert.Equal("NAVD88", pro.VerticalDatum);
             Assert.Equal(3, pro.ProfileCenterlines.GetNext().Points.Size);

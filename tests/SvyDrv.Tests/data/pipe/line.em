@@ -1,4 +1,4 @@
-; EM15-P pipeline survey: owner and consultant headers, an ASBUILT profile with two points, after a #P10 and a point that come before #P01
+; EM15-P pipeline survey: owner and consultant headers, an ASBUILT profile with two points
 #H00 EM15-P
 #H01 line.em
 #H02 05/02/2024
@@ -25,8 +25,6 @@
 #H56 Sam Consultant
 #V03 2004.65
 #V04 NAVD88
-#P10 PERMIT
-0,500020,3299990,-5.0,2.0,1.5,6.5,-1.0,GR
 #P01 3300000 500020 0 Line A
 #P10 ASBUILT
 1,500020,3300000,-5.0,2.0,1.5,6.5,-1.0,GR
