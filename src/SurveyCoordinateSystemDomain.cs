@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
