@@ -21,42 +21,42 @@ namespace SvyDrv
         // ITraversePoint
         public int TraversePointId
         {
-            get { return 9999999; }
+            get { return Constants.NULL_LONG; }
         }
 
         public double AdjustedAngle
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double AdjustedDistance
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double BackGeodeticAzimuth
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double ScaleFactor
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Convergence
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Latitude
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Longitude
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Northing
@@ -105,27 +105,27 @@ namespace SvyDrv
 
         public double MeasuredAngle
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double MeasuredDistance
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double ForwardGeodeticAzimuth
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double PlaneDistance
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double PlaneAzimuth
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
     }
 }

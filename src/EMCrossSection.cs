@@ -191,7 +191,7 @@ namespace SvyDrv
        {
                //Test for 9999999 points, which is the default/uninitialized value.
                if (
-                   _pPointIn.Id != 9999999 && 
+                   _pPointIn.Id != Constants.NULL_LONG && 
                    _pPointIn.X != Global.NullReplaceDouble &&
                    _pPointIn.Y != Global.NullReplaceDouble &&
                    _pPointIn.Z != Global.NullReplaceDouble)
@@ -543,7 +543,7 @@ namespace SvyDrv
             if (m_pGage != null)
             { return m_pGage.MeasurementDate; }
             else
-            { return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture); }            
+            { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture); }            
         }//End get
        } //End WaterSurfaceTime
 

@@ -36,7 +36,7 @@ namespace SvyDrv
             m_dX = .0001;
             m_dY = .0001;
             m_strCode = string.Empty;
-            m_dtMDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtMDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_strName = string.Empty;
             m_sbDescription = new StringBuilder();
         }//end constructor.

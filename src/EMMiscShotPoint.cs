@@ -248,7 +248,7 @@ namespace SvyDrv
                 // With no gage, a fixed fallback date is returned instead of DateTime.MinValue.
                 // Callers must treat it as "no time recorded".
                 if (m_pGage == null)
-                { return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);  }
+                { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);  }
                 return m_pGage.MeasurementDate;
             }//End if the gage is nothing/null; else it is not.
         }//End WaterSurfaceTime

@@ -35,7 +35,7 @@ namespace SvyDrv
         public EMProfileCenterline()
         {
             m_pPoints = new System.Collections.Generic.List<EMSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_bSuppressGageFlag  = false;
             
             m_strAltName  = "";
@@ -222,7 +222,7 @@ namespace SvyDrv
                     {
                         // With no gage and no manual value, 0.0001 is returned rather than zero or
                         // invalid data.
-                        return 0.0001;
+                        return Constants.NULL_DOUBLE;
                     }
                 }
 			}
@@ -251,7 +251,7 @@ namespace SvyDrv
                     }
                     else
                     {
-                        return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+                        return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
                     }
                 }
 			}

@@ -153,7 +153,7 @@ namespace SvyDrv
         /// Line reported for baseline errors when no #B00 record was read. raiseError uses the same
         /// 9999999 for errors that carry no line.
         /// </summary>
-        private int m_lBaselineLineNumber = 9999999;
+        private int m_lBaselineLineNumber = Constants.NULL_LONG;
 
         public List<EMBaselinePoint> BaselinePoints
         {
@@ -670,11 +670,11 @@ namespace SvyDrv
         public void Reset()
         {
             m_bCurrentMiscShotPointDescUsed = false;
-            m_strFileVersion = "EM06";
+            m_strFileVersion = Constants.EM_DEFAULT_FILE_VERSION;
             m_strOriginalFileName = "";
-            m_dtSurveyStartDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
-            m_dtSurveyEndDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
-            m_dVerticalAccuracy = 0.0001;
+            m_dtSurveyStartDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyEndDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dVerticalAccuracy = Constants.NULL_DOUBLE;
             m_strVerticalAccuracyClass = "";
             m_strHorizontalDatum = "";
             m_strJobNumber = "";
@@ -684,12 +684,12 @@ namespace SvyDrv
             m_strContractor = "";
             m_strFieldBook = "";
             m_strPageNumber = "";
-            m_dScaleFactor = 0.0001;
+            m_dScaleFactor = Constants.NULL_DOUBLE;
             m_strParish = "";
             m_strQuadname = "";
             m_strContractNumber = "";
             m_strHorizontalEpoch = "";
-            m_dHorizontalAccuracy = 0.0001;
+            m_dHorizontalAccuracy = Constants.NULL_DOUBLE;
             m_strHorizontalAccuracyClass = "";
             m_sbTitle = new StringBuilder();
             m_sbComments = new StringBuilder();
@@ -699,7 +699,7 @@ namespace SvyDrv
             m_strFilename = string.Empty;
             m_lLineNumber = 0;
             m_dCurrentVerticalAdjustment = 0d;
-            m_dtCurrentDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtCurrentDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_pCurrentMiscShotPoint = null;
             m_pCurrentCrossSection = null;
             m_sbCurrentCrossSectionDesc = new StringBuilder();
@@ -729,7 +729,7 @@ namespace SvyDrv
             m_codeDictionary = new Dictionary<string, string>();
             m_pErrors = new GenericSurveyErrorQueue();
             m_lLastWeatherRecordLine = 0;
-            m_dtCurrentWSEDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtCurrentWSEDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -831,7 +831,7 @@ namespace SvyDrv
                     // An intersect coordinate equal to the 0.0001 "unset" value means the range
                     // line does not cross the baseline. This is reported as a warning without a
                     // line number.
-                    if (calculator.IntersectX == 0.0001 || calculator.IntersectY == 0.0001)
+                    if (calculator.IntersectX == Constants.NULL_DOUBLE || calculator.IntersectY == Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_CROSS_SECTION_BASELINE_INTERSECT_ERROR, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Cross-section (" + crossSection.AltName + ") does not intersect baseline", false);
                     }
@@ -842,9 +842,9 @@ namespace SvyDrv
                         // A point's offset is its station minus the distance from the range start
                         // to the baseline. For example, station 150 with distance 100 gives an
                         // offset of 50. If the distance is unset, the offset stays unset.
-                        if (calculator.RangeStartToBaselineDistance == 0.0001)
+                        if (calculator.RangeStartToBaselineDistance == Constants.NULL_DOUBLE)
                         {
-                            point.BaselineOffset = 0.0001;
+                            point.BaselineOffset = Constants.NULL_DOUBLE;
                         }
                         else
                         {
@@ -1011,7 +1011,7 @@ namespace SvyDrv
             }
 
             // The owner contact headers #H40–#H48 are required only for the EM15-P version.
-            if (m_strFileVersion == "EM15-P")
+            if (m_strFileVersion == Constants.EM_15P_FILE_VERSION)
             {
                 if (!m_bFoundPipelineOwner)
                 {
@@ -1082,7 +1082,7 @@ namespace SvyDrv
                     m_strFileVersion = SurveyValueDomain.Instance.LookupValue("VERSION", _strRecordContents);
                     if (m_strFileVersion == "")
                     {
-                        m_strFileVersion = "INVALID_EM_VERSION";
+                        m_strFileVersion = Constants.EM_INVALID_FILE_VERSION;
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid File Format Version : " + _strRecordContents, true);
                     }
                     break;
@@ -1096,7 +1096,7 @@ namespace SvyDrv
                     // date is taken only from the first #H02, while the start date still holds
                     // 12/31/2000.
                     m_dtCurrentDate = ParseUtilities.ParseDate(this, _strRecordContents, "Invalid #H02 Record");
-                    if (m_dtSurveyStartDate == ParseUtilities.ParseDate(this, "12/31/2000", ""))
+                    if (m_dtSurveyStartDate == ParseUtilities.ParseDate(this, Constants.NULL_DATE, ""))
                     {
                         m_dtSurveyStartDate = m_dtCurrentDate;
                     }
@@ -1241,7 +1241,7 @@ namespace SvyDrv
                 // unmatched code is treated as a comment. Title and comment parts are joined with
                 // a trailing space.
                 default:
-                    if (m_strFileVersion != "EM15-P")
+                    if (m_strFileVersion != Constants.EM_15P_FILE_VERSION)
                     {
                         // The secondary code is always two characters (taken in DispatchRecord),
                         // so Substring(0, 1) is safe.
@@ -1485,7 +1485,7 @@ namespace SvyDrv
                         m_pCurrentBenchmark.PageNumber = m_strCurrentFieldBookPage;
                         break;
                     case "02":
-                        if (benchmark.DocumentedElevation == 0.0001)
+                        if (benchmark.DocumentedElevation == Constants.NULL_DOUBLE)
                         {
                             m_pCurrentBenchmark.DocumentedElevation = ParseUtilities.ParseDouble(this, _strRecordContents, "Invalid #V02 record");
                         }
@@ -1530,7 +1530,7 @@ namespace SvyDrv
                         }
                         break;
                     case "06":
-                        if (benchmark.MeasuredElevation == 0.0001)
+                        if (benchmark.MeasuredElevation == Constants.NULL_DOUBLE)
                         {
                             m_pCurrentBenchmark.MeasuredElevation = ParseUtilities.ParseDouble(this, _strRecordContents, "Invalid #V06 record");
                         }
@@ -1540,7 +1540,7 @@ namespace SvyDrv
                         }
                         break;
                     case "07":
-                        if (benchmark.Easting == 0.0001 && benchmark.Northing == 0.0001)
+                        if (benchmark.Easting == Constants.NULL_DOUBLE && benchmark.Northing == Constants.NULL_DOUBLE)
                         {
                             double[] coordinates = ParseUtilities.ParseCoordinates(this, _strRecordContents, "Invalid Benchmark Coordinate");
                             m_pCurrentBenchmark.Easting = coordinates[0];
@@ -1626,7 +1626,7 @@ namespace SvyDrv
                     }
                     break;
                 case "02":
-                    if (benchmark.DocumentedElevation != 0.0001)
+                    if (benchmark.DocumentedElevation != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate #T02 record ignored for " + benchmark.Name, true);
                     }
@@ -1670,7 +1670,7 @@ namespace SvyDrv
                     }
                     break;
                 case "06":
-                    if (benchmark.MeasuredElevation != 0.0001)
+                    if (benchmark.MeasuredElevation != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate #T06 record ignored for " + benchmark.Name, true);
                     }
@@ -1680,7 +1680,7 @@ namespace SvyDrv
                     }
                     break;
                 case "07":
-                    if (benchmark.Easting != 0.0001 || benchmark.Northing != 0.0001)
+                    if (benchmark.Easting != Constants.NULL_DOUBLE || benchmark.Northing != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate #T07 record ignored for " + benchmark.Name, true);
                     }
@@ -1750,7 +1750,7 @@ namespace SvyDrv
                     }
                     break;
                 case "03":
-                    if (m_pCurrentGage.WaterSurfaceElevation != 0.0001)
+                    if (m_pCurrentGage.WaterSurfaceElevation != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate water surface elevation (#G03) record ignored for " + gage.Name + ". (Make sure a separate #G02 record exists for each gage reading) This value will be ignored :" + _strRecordContents, true);
                     }
@@ -1762,7 +1762,7 @@ namespace SvyDrv
                 case "04":
                     // 12/31/2000 means no time has been set yet, so a second #G04 for the same
                     // gage is ignored.
-                    if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture)) != 0)
+                    if (gage.MeasurementDate.CompareTo(DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture)) != 0)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate measurement date/time (#G04) record ignored for " + gage.Name + ". (Make sure a separate #G02 record exists for each gage reading) This value will be ignored :" + _strRecordContents, true);
                         break;
@@ -1797,7 +1797,7 @@ namespace SvyDrv
                     }
                     break;
                 case "05":
-                    if (gage.LocalMeanSeaLevelReference != 0.0001)
+                    if (gage.LocalMeanSeaLevelReference != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate LMSL (#G05) record ignored for " + gage.Name, true);
                     }
@@ -1807,7 +1807,7 @@ namespace SvyDrv
                     }
                     break;
                 case "06":
-                    if (gage.MeanLowerLowWaterReference != 0.0001)
+                    if (gage.MeanLowerLowWaterReference != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate LMLW (#G06) record ignored for " + gage.Name, true);
                     }
@@ -1817,7 +1817,7 @@ namespace SvyDrv
                     }
                     break;
                 case "07":
-                    if (gage.Easting != 0.0001 || gage.Northing != 0.0001)
+                    if (gage.Easting != Constants.NULL_DOUBLE || gage.Northing != Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate coordinates (#G07) record ignored for " + gage.Name, true);
                     }
@@ -1881,7 +1881,7 @@ namespace SvyDrv
                     m_pCurrentCrossSection.StopY = ParseUtilities.ParseDouble(this, tokens[3], "Invalid #X01 Stop Y");
                     // A zero-length range line is reported here. clearDataRecords later removes
                     // the cross-section for the same reason.
-                    if (m_pCurrentCrossSection.StartX != 0.0001 && m_pCurrentCrossSection.StartX == m_pCurrentCrossSection.StopX && m_pCurrentCrossSection.StartY == m_pCurrentCrossSection.StopY)
+                    if (m_pCurrentCrossSection.StartX != Constants.NULL_DOUBLE && m_pCurrentCrossSection.StartX == m_pCurrentCrossSection.StopX && m_pCurrentCrossSection.StartY == m_pCurrentCrossSection.StopY)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Cross-section range line end points must have different coordinates.", true);
                     }
@@ -1987,9 +1987,9 @@ namespace SvyDrv
                     m_bFoundProfile = true;
                     clearDataRecords();
                     string[] tokens = ParseUtilities.SplitNoDuplicates(_strRecordContents, " ");
-                    double startX = 0.0001;
-                    double startY = 0.0001;
-                    double startStation = 0.0001;
+                    double startX = Constants.NULL_DOUBLE;
+                    double startY = Constants.NULL_DOUBLE;
+                    double startStation = Constants.NULL_DOUBLE;
                     string profileName = "";
                     if (tokens.Length >= 3)
                     {
@@ -1998,7 +1998,7 @@ namespace SvyDrv
                         startStation = ParseUtilities.ParseDouble(this, tokens[2], "Invalid Profile Start Station");
                         // A start value equal to the 0.0001 "unset" value is treated as a parse
                         // failure, and the profile is not created.
-                        if (startX == 0.0001 || startY == 0.0001 || startStation == 0.0001)
+                        if (startX == Constants.NULL_DOUBLE || startY == Constants.NULL_DOUBLE || startStation == Constants.NULL_DOUBLE)
                         {
                             raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid #P01 Profile Declaration '" + _strRecordContents + "'", true);
                             return;
@@ -2073,16 +2073,16 @@ namespace SvyDrv
                 case "01":
                     clearDataRecords();
                     string[] tokens = ParseUtilities.SplitNoDuplicates(_strRecordContents, " ");
-                    double startX = 0.0001;
-                    double startY = 0.0001;
-                    double startStation = 0.0001;
+                    double startX = Constants.NULL_DOUBLE;
+                    double startY = Constants.NULL_DOUBLE;
+                    double startStation = Constants.NULL_DOUBLE;
                     string profileName = "";
                     if (tokens.Length >= 3)
                     {
                         startX = ParseUtilities.ParseDouble(this, tokens[0], "Invalid Profile Start X");
                         startY = ParseUtilities.ParseDouble(this, tokens[1], "Invalid Profile Start Y");
                         startStation = ParseUtilities.ParseDouble(this, tokens[2], "Invalid Profile Start Station");
-                        if (startX == 0.0001 || startY == 0.0001 || startStation == 0.0001)
+                        if (startX == Constants.NULL_DOUBLE || startY == Constants.NULL_DOUBLE || startStation == Constants.NULL_DOUBLE)
                         {
                             raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid #P01 Profile Declaration '" + _strRecordContents + "'", true);
                             return;
@@ -2324,7 +2324,7 @@ namespace SvyDrv
                 case "01":
                     // m_dHorizontalAccuracy stays at 0.0001 unless #H17 was given in "+-" form, so
                     // a class-only #H17 also triggers this warning.
-                    if (m_dHorizontalAccuracy == 0.0001)
+                    if (m_dHorizontalAccuracy == Constants.NULL_DOUBLE)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Survey Area Features (#A01, #A02, #A03) specified without Horizontal Accuray Record (#H17). Last point will be included in polygon rendering and may result in incorrect topology.", true);
                     }
@@ -2450,10 +2450,10 @@ namespace SvyDrv
                     {
                         surfaceElevation = ParseUtilities.ParseDouble(this, fields[7], "Invalid Data Record Water or Ground Surface Elevation");
                     }
-                    point.Initialize_Pipeline(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, code, codeDescription, depthOfWaterOver, depthOfMudCover, totalPipelineDepth, surfaceElevation, 0.0001, 0.0001);
+                    point.Initialize_Pipeline(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, code, codeDescription, depthOfWaterOver, depthOfMudCover, totalPipelineDepth, surfaceElevation, Constants.NULL_DOUBLE, Constants.NULL_DOUBLE);
                     // A point with any coordinate equal to the 0.0001 "unset" value is dropped
                     // without further messages beyond those from parsing.
-                    if (surveyPoint.X != 0.0001 && surveyPoint.Y != 0.0001 && surveyPoint.Z != 0.0001)
+                    if (surveyPoint.X != Constants.NULL_DOUBLE && surveyPoint.Y != Constants.NULL_DOUBLE && surveyPoint.Z != Constants.NULL_DOUBLE)
                     {
                         // Any non-zero elevation marks the file as having surveyed elevations,
                         // which makes the vertical datum required.
@@ -2523,7 +2523,7 @@ namespace SvyDrv
 
                 if (fields.Length - 1 == 3)
                 {
-                    point.Initialize(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, string.Empty, string.Empty, 0.0001, 0.0001);
+                    point.Initialize(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, string.Empty, string.Empty, Constants.NULL_DOUBLE, Constants.NULL_DOUBLE);
                 }
                 else
                 {
@@ -2538,13 +2538,13 @@ namespace SvyDrv
                     {
                         raiseSurveyPointError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Unrecognized Point Code: '" + code + "'", pointLineNumber);
                     }
-                    point.Initialize(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, code, codeDescription, 0.0001, 0.0001);
+                    point.Initialize(fields[0], easting, northing, elevation, m_dCurrentVerticalAdjustment, code, codeDescription, Constants.NULL_DOUBLE, Constants.NULL_DOUBLE);
                 }
 
                 // A point goes to the open feature, checked in this order: cross-section, profile,
                 // area, shot point. Normally only one is open, because each declaration first
                 // calls clearDataRecords.
-                if (surveyPoint.X != 0.0001 && surveyPoint.Y != 0.0001 && surveyPoint.Z != 0.0001)
+                if (surveyPoint.X != Constants.NULL_DOUBLE && surveyPoint.Y != Constants.NULL_DOUBLE && surveyPoint.Z != Constants.NULL_DOUBLE)
                 {
                     if (m_pCurrentCrossSection != null)
                     {
@@ -2785,7 +2785,7 @@ namespace SvyDrv
                 IGage gage = m_pCurrentGage;
                 // A gage must have both a time and an elevation by the time a feature is declared.
                 // The check repeats for each feature while that gage stays current.
-                if (gage.MeasurementDate.CompareTo(DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture)) == 0 || gage.WaterSurfaceElevation.CompareTo(0.0001) == 0)
+                if (gage.MeasurementDate.CompareTo(DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture)) == 0 || gage.WaterSurfaceElevation.CompareTo(Constants.NULL_DOUBLE) == 0)
                 {
                     raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid Gage Record. Gage must define a time (#G04) and water surface elevation (#G03) before the declaration of a feature record (#X01, #P01, #M01, or #A01)", true);
                 }
@@ -2808,7 +2808,7 @@ namespace SvyDrv
                     }
                     raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, message, true);
                 }
-                if (m_pCurrentCrossSection.StartX != 0.0001 && m_pCurrentCrossSection.StartX == m_pCurrentCrossSection.StopX && m_pCurrentCrossSection.StartY == m_pCurrentCrossSection.StopY)
+                if (m_pCurrentCrossSection.StartX != Constants.NULL_DOUBLE && m_pCurrentCrossSection.StartX == m_pCurrentCrossSection.StopX && m_pCurrentCrossSection.StartY == m_pCurrentCrossSection.StopY)
                 {
                     removeCrossSection = true;
                 }
@@ -2941,7 +2941,7 @@ namespace SvyDrv
                 SurveyUtilities.PropogateError(m_pErrors, m_strFilename, _errorCode, _severity, m_lLastRecordLineNumber, _strDesc);
                 return;
             }
-            SurveyUtilities.PropogateError(m_pErrors, m_strFilename, _errorCode, _severity, 9999999, _strDesc);
+            SurveyUtilities.PropogateError(m_pErrors, m_strFilename, _errorCode, _severity, Constants.NULL_LONG, _strDesc);
         }
 
         /// <summary>

@@ -254,7 +254,7 @@ namespace SvyDrv
                 // If the gage is null return rational error code
                 if (this.m_pGage == null)
                 {
-                    return 0.0001;
+                    return Constants.NULL_DOUBLE;
                 }
                 return this.m_pGage.WaterSurfaceElevation;
             }
@@ -270,7 +270,7 @@ namespace SvyDrv
                     // The invariant culture makes the parse independent of the machine's regional
                     // settings.
                     DateTime dtTime = new DateTime();
-                    dtTime = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+                    dtTime = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
                     return dtTime;
                 }
                 return this.m_pGage.MeasurementDate;

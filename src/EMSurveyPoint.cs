@@ -33,17 +33,17 @@ namespace SvyDrv
         public EMSurveyPoint()
         {
             // 9999999 and 0.0001 mark values that have not been set yet.
-            m_lId   = 9999999;
-            m_dX    = 0.0001;
-            m_dY    = 0.0001;
-            m_dZ    = 0.0001;
+            m_lId   = Constants.NULL_LONG;
+            m_dX    = Constants.NULL_DOUBLE;
+            m_dY    = Constants.NULL_DOUBLE;
+            m_dZ    = Constants.NULL_DOUBLE;
             m_strCode = String.Empty;
             m_strCodeDescription = String.Empty;
             m_dVerticalAdjustment = 0.0;
 
             // Support for returning station and offset for the point
-            m_dStation = 0.0001;
-            m_dBaselineOffset = 0.0001;
+            m_dStation = Constants.NULL_DOUBLE;
+            m_dBaselineOffset = Constants.NULL_DOUBLE;
            
         }
 
@@ -53,7 +53,7 @@ namespace SvyDrv
         /// </summary>
         public bool Initialize_Pipeline(String _strId, double _dX, double _dY, double _dZ, double _dAdjustment, String _strCode,
             String _strCodeDescription, double? _dDepthWaterOver, double? _dDepthMudOver, double? _dDepthPipeline, double? _dWaterGroundSurfaceElevation,
-            double _dStation = 0.0001, double _dBaselineOffset = 0.0001) 
+            double _dStation = Constants.NULL_DOUBLE, double _dBaselineOffset = Constants.NULL_DOUBLE) 
         {
             m_dDepthWaterOver = _dDepthWaterOver;
             m_dDepthMudOver = _dDepthMudOver;
@@ -66,7 +66,7 @@ namespace SvyDrv
         }
 
         public bool Initialize(String _strId, double _dX, double _dY, double _dZ, double _dAdjustment, String _strCode, 
-            String _strCodeDescription, double _dStation = 0.0001, double _dBaselineOffset = 0.0001)
+            String _strCodeDescription, double _dStation = Constants.NULL_DOUBLE, double _dBaselineOffset = Constants.NULL_DOUBLE)
         {
 
             m_dX    = _dX;
@@ -106,7 +106,7 @@ namespace SvyDrv
             get
             {
                 if (!m_dDepthWaterOver.HasValue)
-                    return 0.0001;
+                    return Constants.NULL_DOUBLE;
 
                 return m_dDepthWaterOver.Value;
             }
@@ -120,7 +120,7 @@ namespace SvyDrv
             get
             {
                 if (!m_dDepthMudOver.HasValue)
-                    return 0.0001;
+                    return Constants.NULL_DOUBLE;
 
                 return m_dDepthMudOver.Value;
             }
@@ -134,7 +134,7 @@ namespace SvyDrv
             get
             {
                 if (!m_dDepthPipeline.HasValue)
-                    return 0.0001;
+                    return Constants.NULL_DOUBLE;
 
                 return m_dDepthPipeline.Value;
             }
@@ -149,7 +149,7 @@ namespace SvyDrv
             get
             {
                 if (!m_dWaterGroundSurfaceElevation.HasValue)
-                    return 0.0001;
+                    return Constants.NULL_DOUBLE;
 
                 return m_dWaterGroundSurfaceElevation.Value;
             }

@@ -45,7 +45,7 @@ namespace SvyDrv
             m_dX = .0001;
             m_dY = .0001;
             m_dVAdjustment = 0;
-            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_strEpoch = "";
             m_strName = "";
             m_strVerticalDatum = "";

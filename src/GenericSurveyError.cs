@@ -66,7 +66,7 @@ namespace SvyDrv {
         public override string ToString() {
             string tmp;
             // 9999999 is the value ParseUtilities.ParseInt returns when it fails.
-            if (LineNumber != 9999999) {
+            if (LineNumber != Constants.NULL_LONG) {
                 tmp = "Line Number : " + LineNumber + " " + m_strDescription;
             }
 
@@ -80,7 +80,7 @@ namespace SvyDrv {
         public string ToString2() {
             string tmp;
 
-            if (m_lLineNumber != 9999999) {
+            if (m_lLineNumber != Constants.NULL_LONG) {
                 tmp = "(Line: " + m_lLineNumber + ") " + m_strDescription;
             }
             else {

@@ -38,7 +38,7 @@ namespace SvyDrv
         /// Fallback date kept when no T03 record is seen; ParseUtilities.ParseDate decides what a
         /// bad T03 date yields.
         /// </summary>
-        private DateTime m_dtSurveyDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
+        private DateTime m_dtSurveyDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
         private List<LMN830CrossSection> m_CrossSections;
 	    private int	m_lCurrentPid;
 
@@ -79,7 +79,7 @@ namespace SvyDrv
             else{//Pass special case LineNumber=9999999 to disable Error Line Number Reporting for missing Record Errors
                 // 9999999 is the agreed line number that tells the error consumer to hide the line
                 // number; used for whole-file checks where no single line is at fault.
-                SurveyUtilities.PropogateError(m_pErrors, m_strFilename, _errorCode, _severity, 9999999, _strDesc);
+                SurveyUtilities.PropogateError(m_pErrors, m_strFilename, _errorCode, _severity, Constants.NULL_LONG, _strDesc);
             }
         }
 
@@ -155,7 +155,7 @@ namespace SvyDrv
             m_bFound_T01 = false;
             m_strOriginalFileName = m_strSurveyOrder = m_strHorizontalDatum = m_strJobNumber = m_strUnits = m_strProjection = "";
             m_strLocation = m_strContractor = m_strTitle = m_strVerticalDatum = m_strEpoch = m_strBankReference = m_strChannel = "";
-            m_dtSurveyDate = Convert.ToDateTime("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtSurveyDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_strFilename = _strFileName;
             m_codeDictionary = new Dictionary<string, string>();
             SurveyUtilities.LoadCodesDat(m_strFilename, ref m_codeDictionary);
@@ -690,7 +690,7 @@ namespace SvyDrv
 
         public double CombinedScaleFactor
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public string version

@@ -62,7 +62,7 @@ namespace SvyDrv
 
         public double VerticalAdjustment
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Station
@@ -87,22 +87,22 @@ namespace SvyDrv
 
         public double DepthWaterOver
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double DepthMudOver
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double DepthPipeline
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double WaterGroundSurfaceElevation
         {
-            get { return .0001d; }
+            get { return Constants.NULL_DOUBLE; }
         }
     }
 }

@@ -35,8 +35,8 @@ namespace SvyDrv {
         public OffsetCalculator() {
             m_pLoc = new Locator();
             m_pTraverse = null;
-            m_dIntersectX = 0.0001;
-            m_dIntersectY = 0.0001;
+            m_dIntersectX = Constants.NULL_DOUBLE;
+            m_dIntersectY = Constants.NULL_DOUBLE;
         }
 
         //Query the calculator for the intersect coordinates.
@@ -124,9 +124,9 @@ namespace SvyDrv {
                  m_pCrossSection.StartY == m_pCrossSection.StopY) ||
                  m_pTraverse.TraversePoints.Size < 2) {
 
-                m_dIntersectX = 0.0001;
-                m_dIntersectY = 0.0001;
-                m_dBLDistance = 0.0001;
+                m_dIntersectX = Constants.NULL_DOUBLE;
+                m_dIntersectY = Constants.NULL_DOUBLE;
+                m_dBLDistance = Constants.NULL_DOUBLE;
                 return;
             }
             csectstart[0] = m_pCrossSection.StartX;
@@ -172,7 +172,7 @@ namespace SvyDrv {
                     retVal = IntersectParametric(linepoint1, linepoint2, csectstart, csectstop);
                     // An interior point touches two segments; the one after is tried only when the
                     // one before gave no crossing.
-                    if (retVal[0] == 0.0001) {
+                    if (retVal[0] == Constants.NULL_DOUBLE) {
                         linepoint1[0] = pts.GetItem(nearest).Easting;
                         linepoint1[1] = pts.GetItem(nearest).Northing;
                         linepoint2[0] = pts.GetItem(nearest + 1).Easting;
@@ -182,15 +182,15 @@ namespace SvyDrv {
                 }
                 // The first ranked segment that crosses wins, so where the baseline is crossed
                 // more than once the crossing nearest the midpoint is usually chosen.
-                if (retVal[0] != 0.0001) {                     //if found a result, exit the 
+                if (retVal[0] != Constants.NULL_DOUBLE) {                     //if found a result, exit the 
                     break;                     //loop
                 }
             }
 
-            if (retVal[0] == 0.0001) {
-                m_dIntersectX = 0.0001;
-                m_dIntersectY = 0.0001;
-                m_dBLDistance = 0.0001;
+            if (retVal[0] == Constants.NULL_DOUBLE) {
+                m_dIntersectX = Constants.NULL_DOUBLE;
+                m_dIntersectY = Constants.NULL_DOUBLE;
+                m_dBLDistance = Constants.NULL_DOUBLE;
                 return;
             }
             //calculate the intersect coorindates
@@ -270,8 +270,8 @@ namespace SvyDrv {
             // large t and v.
             denominator = A * D - C * B;
             if (denominator == 0) {
-                retVal[0] = 0.0001;                  //lines are parallel, no intersect
-                retVal[1] = 0.0001;
+                retVal[0] = Constants.NULL_DOUBLE;                  //lines are parallel, no intersect
+                retVal[1] = Constants.NULL_DOUBLE;
             }
             else {
                 double inverseDenominator = 1 / denominator;
@@ -285,8 +285,8 @@ namespace SvyDrv {
                     return retVal;
                 }
                 else {
-                    retVal[0] = 0.0001;              //no intersect
-                    retVal[1] = 0.0001;
+                    retVal[0] = Constants.NULL_DOUBLE;              //no intersect
+                    retVal[1] = Constants.NULL_DOUBLE;
                 }
             }
 

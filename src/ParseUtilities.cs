@@ -10,7 +10,7 @@ namespace SvyDrv {
         public static Double ParseDouble(IMonitor _monitor, String _strLine, String _strErrDesc) {
             Double val = 0.0;
             if (_strLine.Length == 0) {
-                val = 0.0001;
+                val = Constants.NULL_DOUBLE;
                 _monitor.AppendError(_strErrDesc + ": No value specified for numeric attribute.");
                 return val;
             }
@@ -18,12 +18,12 @@ namespace SvyDrv {
             try {
                 val = Double.Parse(_strLine);
                 if (Double.IsNaN(val)) {
-                    val = 0.0001;
+                    val = Constants.NULL_DOUBLE;
                     _monitor.AppendError(_strErrDesc + ", not a numeric value : " + _strLine);
                 }
             }
             catch (Exception ) {
-                val = 0.0001;
+                val = Constants.NULL_DOUBLE;
                 _monitor.AppendError(_strErrDesc + ", not a numeric value : " + _strLine);
             }
 
@@ -33,7 +33,7 @@ namespace SvyDrv {
         public static DateTime ParseDate(IMonitor _monitor, String _strLine, String _strErrDesc) {
             // Fallback date if parsing fails. Survey dates are month-first, like the literal, so
             // both are parsed with the invariant culture and read the same on every machine.
-            DateTime dateTime = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            DateTime dateTime = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             _strLine = _strLine.Trim();
             try {
                 dateTime = DateTime.Parse(_strLine, CultureInfo.InvariantCulture);
@@ -175,7 +175,7 @@ namespace SvyDrv {
         public static int ParseInt(IMonitor _monitor, String _strLine, String _strErrDesc) {
             int lTemp = 0;
             if (_strLine.Length == 0) {
-                lTemp = 9999999;
+                lTemp = Constants.NULL_LONG;
                 _monitor.AppendError(_strErrDesc + ": No value specified for numeric attribute.");
                 return lTemp;
             }
@@ -183,12 +183,12 @@ namespace SvyDrv {
             try {
                 lTemp = Int32.Parse(_strLine);
                 if (lTemp == Double.NaN) {
-                    lTemp = 9999999;
+                    lTemp = Constants.NULL_LONG;
                     _monitor.AppendError(_strErrDesc + ", invalid Numeric Value : " + _strLine);
                 }
             }
             catch (Exception ) {
-                lTemp = 9999999;
+                lTemp = Constants.NULL_LONG;
                 _monitor.AppendError(_strErrDesc + ", invalid Numeric Value : " + _strLine);
             }
 
@@ -224,8 +224,8 @@ namespace SvyDrv {
                     val[0] = ParseDouble(_monitor, strHandle[1], _strErrDesc);
                 }
                 else {                                          //otherwise, something went wrong
-                    val[1] = 0.0001;
-                    val[0] = 0.0001;
+                    val[1] = Constants.NULL_DOUBLE;
+                    val[0] = Constants.NULL_DOUBLE;
                     _monitor.AppendError(_strErrDesc);
                 }
             }

@@ -17,7 +17,7 @@ namespace SvyDrv
         public ProProfileCenterline()
         {
             m_pPoints = new List<ProSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture);
+            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -32,10 +32,10 @@ namespace SvyDrv
 
             // 0.0001 serves as a marker value: if any parsed value still equals it, the record is
             // rejected further down.
-            double dStation = 0.0001;
-            double dX = 0.0001;
-            double dY = 0.0001;
-            double dZ = 0.0001;
+            double dStation = Constants.NULL_DOUBLE;
+            double dX = Constants.NULL_DOUBLE;
+            double dY = Constants.NULL_DOUBLE;
+            double dZ = Constants.NULL_DOUBLE;
 
             //Parse the tokens by spaces.
             string[] tokens = ParseUtilities.SplitNoDuplicates(_strLine, " ");
@@ -60,7 +60,7 @@ namespace SvyDrv
 
             // A field that really contains 0.0001 is rejected here too, because it cannot be told
             // apart from the marker.
-            if (dStation == 0.0001 || dX == 0.0001 || dY == 0.0001 || dZ == 0.0001) 
+            if (dStation == Constants.NULL_DOUBLE || dX == Constants.NULL_DOUBLE || dY == Constants.NULL_DOUBLE || dZ == Constants.NULL_DOUBLE) 
             { 
                 _source.m_nLine = 888888; throw new Exception(tokens[1].Trim()); 
             }
@@ -117,7 +117,7 @@ namespace SvyDrv
         public double StartX
         {
             // Fixed value; this PRO centerline stores no start, station, water or benchmark data.
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace SvyDrv
         /// </summary>
         public double StartY
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace SvyDrv
         /// </summary>
         public double Station
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace SvyDrv
         /// </summary>
         public double WaterSurfaceElevation
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace SvyDrv
         /// </summary>
         public DateTime WaterSurfaceTime
         {
-            get { return DateTime.Parse("12/31/2000", CultureInfo.InvariantCulture); }
+            get { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture); }
         }
 
         /// <summary>

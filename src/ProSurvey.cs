@@ -192,7 +192,7 @@ namespace SvyDrv
             if(_bShowLineNumber)
                 SurveyUtilities.PropogateError(m_errors, m_strFileName, errorCode, _severity, m_lLineNumber, _strDesc);
             else
-                SurveyUtilities.PropogateError(m_errors, m_strFileName, errorCode, _severity, 9999999, _strDesc);
+                SurveyUtilities.PropogateError(m_errors, m_strFileName, errorCode, _severity, Constants.NULL_LONG, _strDesc);
         }
         
         /// <summary>
@@ -590,7 +590,7 @@ namespace SvyDrv
         /// </summary>
         public double CombinedScaleFactor
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public string version
@@ -610,7 +610,7 @@ namespace SvyDrv
 
         public double VerticalAccuracy
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public string ParishName
@@ -625,7 +625,7 @@ namespace SvyDrv
 
         public double HorizontalAccuracy
         {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public string VerticalAccuracyClass

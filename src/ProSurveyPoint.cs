@@ -69,7 +69,7 @@ namespace SvyDrv {
         /// treat these as empty.
         /// </summary>
         public double VerticalAdjustment {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double Station {
@@ -86,27 +86,27 @@ namespace SvyDrv {
         }
 
         public double LateralOffset {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double BaselineOffset {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double DepthWaterOver {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double DepthMudOver {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double DepthPipeline {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
 
         public double WaterGroundSurfaceElevation {
-            get { return 0.0001; }
+            get { return Constants.NULL_DOUBLE; }
         }
         #endregion
     }

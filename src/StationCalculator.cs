@@ -549,7 +549,7 @@ namespace SvyDrv {
             {
                 if (this.outMap.Length < 1)
                 {
-                    return (double)0.0001;
+                    return (double)Constants.NULL_DOUBLE;
                 }
 
                 return this.outMap[_lProfilePointId];

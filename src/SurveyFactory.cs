@@ -18,20 +18,20 @@ namespace SvyDrv
 			int iExt = SurveyUtilities.IsValidTraverseFile(_strFilename);
 			switch(iExt)
 			{
-					//.NORVILIA
-				case 1:
+					//.83
+				case Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_83_INDEX:
 					NORVILIATraverse pTraverse = new NORVILIATraverse();
 					pTraverse.OpenTraverse(_strFilename);
 					return pTraverse;
 
-					//.TRV
-				case 2:
+					//.27
+				case Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_27_INDEX:
 					NORVILIATraverse pTraverse2 = new NORVILIATraverse();
 					pTraverse2.OpenTraverse(_strFilename);
 					return pTraverse2;
 
-					//.TVR
-				case 3:
+					//.bl
+				case Constants.EM_BASELINE_FILE_EXTENSION_INDEX:
 					EMBaseline pBaseline = new EMBaseline();
 					pBaseline.OpenSurvey(_strFilename);
 					return pBaseline;
@@ -77,29 +77,29 @@ namespace SvyDrv
 		/// <returns></returns>
 		public ISurvey OpenSurveyFile( string _strFilename )
 		{
-			object pSurvey = null;
+			ISurvey pSurvey = null;
 			string lowerCase = _strFilename.ToLower();
 
-			int isExtensionOffset = 3;
+			int extensionOffset = 3;
 			int extensionLength = 3;
 			// Takes the last three characters, so "job.em" gives ".em". Names shorter than four
 			// characters make Substring throw.
-			string _strExtensionCheck = lowerCase.Substring(_strFilename.Length - isExtensionOffset, extensionLength);
+			string strExtensionCheck = lowerCase.Substring(_strFilename.Length - extensionOffset, extensionLength);
 
 			// Takes the last four characters for ".830" and ".pro", for example "site.830" gives
 			// ".830".
-			string _strExtensionCheck_830 = lowerCase.Substring(_strFilename.Length - extensionLength - 1, extensionLength + 1);
+			string strExtensionCheck830 = lowerCase.Substring(_strFilename.Length - extensionLength - 1, extensionLength + 1);
 
 			// ".em" and ".cl" are checked first; both are opened as EM surveys.
-			if (_strExtensionCheck.CompareTo(".em") == 0 || _strExtensionCheck.CompareTo(".cl") == 0)
+			if (strExtensionCheck.CompareTo(Constants.EM_FILE_EXTENSION) == 0 || strExtensionCheck.CompareTo(Constants.EM_FILE_EXTENSION_2) == 0)
 			{
 				pSurvey = OpenEMSurveyFile(_strFilename);
 			}
-			else if (_strExtensionCheck_830.CompareTo(".830") == 0)
+			else if (strExtensionCheck830.CompareTo(Constants.LMN830_FILE_EXTENSION) == 0)
 			{
 				pSurvey = OpenLMN830SurveyFile(_strFilename);
 			}
-			else if (_strExtensionCheck_830.CompareTo(".pro") == 0)
+			else if (strExtensionCheck830.CompareTo(Constants.PRO_FILE_EXTENSION) == 0)
 			{
 				pSurvey = OpenProSurveyFile(_strFilename);
 			}
@@ -107,7 +107,7 @@ namespace SvyDrv
 			{
 				throw new Exception("Could not open file. SvyDrv.SurveyFactory.OpenSurveyFile " + _strFilename + " has an unrecognized survey/traverse extension");
 			}
-			return (ISurvey)pSurvey;
+			return pSurvey;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace SvyDrv
         public static String g_lastFileName = String.Empty;
         public static String g_coordSysPrjPath = String.Empty;
 
-        static List<String> EM_Pipeline_File_Versions = new List<String> { "EM09-P", "EM15-P" };
+        static List<String> EM_Pipeline_File_Versions = new List<String> { Constants.EM_09P_FILE_VERSION, Constants.EM_15P_FILE_VERSION };
 
         /// <summary>
         /// Comparison is case-insensitive because the input is upper-cased; a null version throws.
@@ -39,13 +39,13 @@ namespace SvyDrv
             String strTestPath = _strFilePath.ToLower();
 
             List<String> listExt = new List<String>();
-            listExt.Add(@".em".ToLower());
-            listExt.Add(@".cl".ToLower());
-            listExt.Add(@".830".ToLower());
-            listExt.Add(@".pro".ToLower());
-            listExt.Add(@".83".ToLower());
-            listExt.Add(@".27".ToLower());
-            listExt.Add(@".bl".ToLower());
+            listExt.Add(Constants.EM_FILE_EXTENSION);
+            listExt.Add(Constants.EM_FILE_EXTENSION_2);
+            listExt.Add(Constants.LMN830_FILE_EXTENSION);
+            listExt.Add(Constants.PRO_FILE_EXTENSION);
+            listExt.Add(Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_83);
+            listExt.Add(Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_27);
+            listExt.Add(Constants.EM_BASELINE_FILE_EXTENSION);
 
             for (int i = 0; i < listExt.Count; i++)
             {
@@ -97,9 +97,9 @@ namespace SvyDrv
             String strTestPath = _strFilePath.ToLower();
            
             Dictionary<String, int> dict = new Dictionary<string, int>();
-            dict.Add(@".83".ToLower(), 1);
-            dict.Add(@".27".ToLower(), 2);
-            dict.Add(@".bl".ToLower(), 3);
+            dict.Add(Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_83, Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_83_INDEX);
+            dict.Add(Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_27, Constants.NORVILIA_TRAVERSE_FILE_EXTENSION_27_INDEX);
+            dict.Add(Constants.EM_BASELINE_FILE_EXTENSION, Constants.EM_BASELINE_FILE_EXTENSION_INDEX);
 
             for (int i = 0; i < dict.Count; i++)
             {
@@ -128,7 +128,7 @@ namespace SvyDrv
             String strXml = "";
             strTestString = _strFilePath.Substring(0, _strFilePath.Length-4);
             strXml = _strFilePath.Substring(_strFilePath.Length-4, 4);
-            if( File.Exists(_strFilePath) && File.Exists(strTestString) && (strXml.ToLower().CompareTo(".xml") == 0)) 
+            if( File.Exists(_strFilePath) && File.Exists(strTestString) && (strXml.ToLower().CompareTo(Constants.XML_FILE_EXTENSION) == 0)) 
                 bValidSurveyMetadataFile = true;
 
             return bValidSurveyMetadataFile;
@@ -152,7 +152,7 @@ namespace SvyDrv
         {
             if( m_strDocumentationPath == null )
             {
-                m_strDocumentationPath = AssemblyDirectory + @"\doc";
+                m_strDocumentationPath = AssemblyDirectory + Constants.DEFAULT_DOC_FOLDER;
             }
             return m_strDocumentationPath;
         }
@@ -173,7 +173,7 @@ namespace SvyDrv
                 }
                 else
                 {
-                    m_strDomainFilePath = AssemblyDirectory + @"\config\DOMAINS.csv";
+                    m_strDomainFilePath = AssemblyDirectory + Constants.DEFAULT_DOMAIN_FILE;
                 }
             }
 
@@ -196,7 +196,7 @@ namespace SvyDrv
                 }
                 else
                 {
-                    m_strCoordSysFilePath = AssemblyDirectory + @"\config\COORDSYS.csv";
+                    m_strCoordSysFilePath = AssemblyDirectory + Constants.DEFAULT_COORD_SYS_FILE;
                 }
             }
 
@@ -215,7 +215,7 @@ namespace SvyDrv
                 }
                 else
                 {
-                    m_strVertCoordSysFilePath = AssemblyDirectory + @"\config\VERT_COORDSYS.csv";
+                    m_strVertCoordSysFilePath = AssemblyDirectory + Constants.DEFAULT_VERT_COORD_SYS_FILE;
                 }
             }
 
@@ -238,7 +238,7 @@ namespace SvyDrv
                 }
                 else
                 {
-                    m_strPrjFilePath = AssemblyDirectory + @"\coordsys";
+                    m_strPrjFilePath = AssemblyDirectory + Constants.DEFAULT_PRJ_PATH;
                 }
             }
 
