@@ -23,9 +23,9 @@ namespace SvyDrv {
 
         private ITraverse m_pTraverse;
 
-        private double[] outMap;
+        private double[] m_aStationMap;
 
-        private bool m_pDirty;
+        private bool m_bDirty;
 
         public StationCalculator() {
 			
@@ -34,7 +34,7 @@ namespace SvyDrv {
             
             this.m_pTraverse = null;
 
-            this.m_pDirty = true;
+            this.m_bDirty = true;
         }
 
 
@@ -50,19 +50,19 @@ namespace SvyDrv {
             set {
                 this.m_pTraverse = value;
 
-                m_pDirty = true;
+                m_bDirty = true;
 
                 if (value != null)
                 {
                     this.m_pLoc.RemoveAllPoints();
-                    ITraversePointIterator TraversePoints = value.TraversePoints;
-                    ITraversePoint TraversePoint = TraversePoints.GetNext();
-                    int Index = 0;
-                    while (TraversePoint != null)
+                    ITraversePointIterator pTraversePoints = value.TraversePoints;
+                    ITraversePoint pTraversePoint = pTraversePoints.GetNext();
+                    int lIndex = 0;
+                    while (pTraversePoint != null)
                     {
-                        this.m_pLoc.AddPoint((double) TraversePoint.Easting, (double) TraversePoint.Northing, Index);
-                        TraversePoint = TraversePoints.GetNext();
-                        Index ++;
+                        this.m_pLoc.AddPoint(pTraversePoint.Easting, pTraversePoint.Northing, lIndex);
+                        pTraversePoint = pTraversePoints.GetNext();
+                        lIndex ++;
                     }
                 }
             }
@@ -75,12 +75,12 @@ namespace SvyDrv {
             }
             set {
                 this.m_pProfile = value;
-                this.m_pDirty = true;
+                this.m_bDirty = true;
             }
         }
 
         public double Distance(double _x1, double _y1, double _x2, double _y2) {
-            return System.Math.Sqrt((double)((_x2 - _x1) * (_x2 - _x1) + (_y2 - _y1) * (_y2 - _y1)));
+            return System.Math.Sqrt((_x2 - _x1) * (_x2 - _x1) + (_y2 - _y1) * (_y2 - _y1));
         }
 
         /// <summary>
@@ -210,18 +210,17 @@ namespace SvyDrv {
         /// along the profile.
         /// </summary>
         private void BuildPlaneStationing(){
-            double[] msMap = null;
-            msMap = this.GenerateDistanceArray(this.m_pProfile, this.m_pProfile.Station);
-            this.outMap = new double[this.Profile.Points.Size];
+            double[] dDistances = this.GenerateDistanceArray(this.m_pProfile, this.m_pProfile.Station);
+            this.m_aStationMap = new double[this.Profile.Points.Size];
 
-            if (msMap.Length != this.outMap.Length)
+            if (dDistances.Length != this.m_aStationMap.Length)
             {
                 throw new Exception("Array and outmap not the same size");
             }
 
-            for (int i = 0; i < msMap.Length; i++ )
+            for (int i = 0; i < dDistances.Length; i++ )
             {
-                this.outMap[i] = msMap[i];
+                this.m_aStationMap[i] = dDistances[i];
             }
         }
 
@@ -237,11 +236,11 @@ namespace SvyDrv {
                 BuildSplineStationing();
             }
             
-            this.m_pDirty = false;
+            this.m_bDirty = false;
         }
 
 	    private void BuildSplineStationing(){ 
-            double mx, ma;
+            double dTraverseStation, dPreviousDotValue;
             CardinalSpline pInterpolator;
             ISurveyPointIterator pPoints;
             ISurveyPoint pCurrent = null;
@@ -250,15 +249,15 @@ namespace SvyDrv {
             ITraversePointIterator pTraversePoints;
             ITraversePoint pTraversePoint;
             double dProfileLength;
-            int BP_Index;
+            int lBaselinePointIndex;
             SortNode[] pSorted;
-            OffsetStruct[] BP_Struct;
-            double dot_Value;
+            OffsetStruct[] pOffsetStructs;
+            double dDotValue;
             ISurveyPoint P1;
             ISurveyPoint P2;
             double dPosOnProfileWGPS;
             StationStruct pStationStruct;
-            List<StationStruct> rbstationMap = new List<StationStruct>();
+            List<StationStruct> pStationStructs = new List<StationStruct>();
 
             pPoints = this.m_pProfile.Points;
             pSorted = new SortNode[pPoints.Size];
@@ -270,10 +269,10 @@ namespace SvyDrv {
 	        //find the closest GPP point for each profile points
 	        while (pCurrent != null) {
 		        // Each profile point is tagged with the index of its nearest traverse point.
-		        BP_Index = this.m_pLoc.FindClosestPoint((double) pCurrent.X, (double) pCurrent.Y, ref dVertexDistance);
+		        lBaselinePointIndex = this.m_pLoc.FindClosestPoint(pCurrent.X, pCurrent.Y, ref dVertexDistance);
 		
                 OffsetStruct pOffsetStruct = new OffsetStruct();
-                pOffsetStruct.m_lBaselinePointId =  BP_Index;
+                pOffsetStruct.m_lBaselinePointId =  lBaselinePointIndex;
                 pOffsetStruct.m_dDistance        = dVertexDistance;
                 pOffsetStruct.m_lInputPointId    = lCount;
 
@@ -298,9 +297,9 @@ namespace SvyDrv {
 
             dProfileLength = dProfileDistances[dProfileDistances.Length-1];
 
-            // ma holds the previous dot value. Its very negative start keeps the first entry out
-            // of the gap branch.
-            ma = -9.999999e+006;
+            // dPreviousDotValue holds the previous dot value. Its very negative start keeps the
+            // first entry out of the gap branch.
+            dPreviousDotValue = -9.999999e+006;
 
             // lCount now counts traverse points, matching the locator indices assigned in the
             // Baseline setter.
@@ -310,32 +309,32 @@ namespace SvyDrv {
             lCount = 0;
 	        //find position of line from BP(i) to BP(i+1) the continueing profile point projects onto
 	        while(pTraversePoint != null){
-                mx = pTraversePoint.Station;
+                dTraverseStation = pTraversePoint.Station;
 
 		        //get the profile points that are closest to the current baseline point
-                BP_Struct = FilterOffsetStructs(pSorted, lCount);
+                pOffsetStructs = FilterOffsetStructs(pSorted, lCount);
                 
 		        // as long as we have at least one point assigned to the current baseline point
-                if (BP_Struct != null && BP_Struct.Length > 0)
+                if (pOffsetStructs != null && pOffsetStructs.Length > 0)
                 {
                     // The last profile point has no following segment, so the segment from the
                     // point before it is used; that needs at least two profile points.
-                    for (int index = 0; index < BP_Struct.Length; index++)
+                    for (int index = 0; index < pOffsetStructs.Length; index++)
                     {
                         //"if the segment currently being evaluated is the one connecting the last vertice in the centerline tho this vertice
                         //a special condition must be applied when using the baseline dot product formula
-                        if (BP_Struct[index].m_lInputPointId + 1 == this.m_pProfile.Points.Size)
+                        if (pOffsetStructs[index].m_lInputPointId + 1 == this.m_pProfile.Points.Size)
                         {
                             //calculate the station value by using the segment connecting the pojection point to the last vertice
                             //The user most likely intended for the centerline to be longer than it actually is, so this should probably not be handled automatically
                             // by extending the alignment here
-                            P1 = this.m_pProfile.Points.GetItem(BP_Struct[index].m_lInputPointId - 1);
-                            P2 = this.m_pProfile.Points.GetItem(BP_Struct[index].m_lInputPointId);
+                            P1 = this.m_pProfile.Points.GetItem(pOffsetStructs[index].m_lInputPointId - 1);
+                            P2 = this.m_pProfile.Points.GetItem(pOffsetStructs[index].m_lInputPointId);
 
                         }
                         else
                         {
-                            OffsetStruct bstruct = BP_Struct[index];
+                            OffsetStruct bstruct = pOffsetStructs[index];
                             P1 = this.m_pProfile.Points.GetItem(bstruct.m_lInputPointId);
                             P2 = this.m_pProfile.Points.GetItem(bstruct.m_lInputPointId + 1);
                         }
@@ -346,41 +345,41 @@ namespace SvyDrv {
                         double pY = pTraversePoint.Northing;
                         // This is the fraction along P1 to P2 at which the traverse point
                         // projects.
-                        dot_Value = this.dot((double) P1.X, (double) P1.Y, pX, pY, (double) P2.X, (double) P2.Y);
+                        dDotValue = this.dot(P1.X, P1.Y, pX, pY, P2.X, P2.Y);
 
 				
-				        if (dot_Value >= 0.0 && dot_Value <= 1.0) { //test for if the baseline point projects onto the profile segment
+				        if (dDotValue >= 0.0 && dDotValue <= 1.0) { //test for if the baseline point projects onto the profile segment
 
-					        if (BP_Struct[index].m_lInputPointId + 1 < this.m_pProfile.Points.Size) {
+					        if (pOffsetStructs[index].m_lInputPointId + 1 < this.m_pProfile.Points.Size) {
 						        // With distances 20 and 30 and a dot of 0.4, the result is 24.
-						        dPosOnProfileWGPS = dProfileDistances[BP_Struct[index].m_lInputPointId] + dot_Value * (dProfileDistances[BP_Struct[index].m_lInputPointId + 1] - dProfileDistances[BP_Struct[index].m_lInputPointId]);
+						        dPosOnProfileWGPS = dProfileDistances[pOffsetStructs[index].m_lInputPointId] + dDotValue * (dProfileDistances[pOffsetStructs[index].m_lInputPointId + 1] - dProfileDistances[pOffsetStructs[index].m_lInputPointId]);
 					        } else {
 						        // P1 is the point before the last one, so with the last two distances 20
 						        // and 30 and a dot of 0.4 this gives 20 + 0.4 × 10 = 24.
-						        dPosOnProfileWGPS = dProfileDistances[BP_Struct[index].m_lInputPointId - 1] + dot_Value * (dProfileDistances[BP_Struct[index].m_lInputPointId] - dProfileDistances[BP_Struct[index].m_lInputPointId - 1]);
+						        dPosOnProfileWGPS = dProfileDistances[pOffsetStructs[index].m_lInputPointId - 1] + dDotValue * (dProfileDistances[pOffsetStructs[index].m_lInputPointId] - dProfileDistances[pOffsetStructs[index].m_lInputPointId - 1]);
 					        }
 					
                             pStationStruct = new StationStruct();
 
-                            pStationStruct.Station = mx;
+                            pStationStruct.Station = dTraverseStation;
                             pStationStruct.ProjectedDistance = dPosOnProfileWGPS;
 
-                            rbstationMap.Add(pStationStruct);
+                            pStationStructs.Add(pStationStruct);
                         }
-                        else if (ma > 1.0 && dot_Value < 0.0){
+                        else if (dPreviousDotValue > 1.0 && dDotValue < 0.0){
 					        // The previous projection fell past its segment end and this one falls
 					        // before its segment start, so the traverse point is pinned to the
 					        // start of this point's segment.
 					        pStationStruct = new StationStruct();
 
-                            pStationStruct.Station = mx;
-                            pStationStruct.ProjectedDistance = dProfileDistances[BP_Struct[index].m_lInputPointId];
+                            pStationStruct.Station = dTraverseStation;
+                            pStationStruct.ProjectedDistance = dProfileDistances[pOffsetStructs[index].m_lInputPointId];
 
-                            rbstationMap.Add(pStationStruct);
+                            pStationStructs.Add(pStationStruct);
                         }
 
-				        ma = dot_Value;
-                    } //End BP_Struct loop
+				        dPreviousDotValue = dDotValue;
+                    } //End pOffsetStructs loop
 		        }
 
                 // Get Next Station
@@ -391,45 +390,45 @@ namespace SvyDrv {
 	
 	        // Sometimes a profile is not projected onto the traverse.
 	        // Recalculate station valuse based on parallel alignments
-	        if ( rbstationMap.Count == 0 )
+	        if ( pStationStructs.Count == 0 )
 	        {
-	            // Get rbstationMap
-	            backupSpline( dProfileLength, ref rbstationMap );
+	            // Get pStationStructs
+	            backupSpline( dProfileLength, ref pStationStructs );
 	
 	            // backupSpline only appends entries. If the map is still empty, no traverse leg
 	            // took the profile's first vertex.
-	            if ( rbstationMap.Count == 0 )
+	            if ( pStationStructs.Count == 0 )
 	            {
                     throw new Exception(Constants.SurveyErrorCode.ERROR_INVALID_BASELINE_CALCULATION + "SvyDrv.StationCalculator.BuildSplineStationing  Unable to project baseline on centerline. Centerline may be located too far away. Usually this is because the baseline is associated with the wrong centerline or baseline and centerline coordinate reference system do not match.");
 	            }
 	        }
 	
 	        // interpolate distances and station values here
-	        StationStruct dummy;
-            StationStruct dummy2;
+	        StationStruct pMinStation;
+            StationStruct pMaxStation;
 
             pInterpolator = new CardinalSpline();
-            this.outMap = new double[this.Profile.Points.Size];
+            this.m_aStationMap = new double[this.Profile.Points.Size];
 
 	        // Calculate a range for the projected values
 	        // We need a wider range to make the spline curve
 	        // more gradually
 	
 	        // Get Min
-	        dummy = this.minStat(rbstationMap);
+	        pMinStation = this.minStat(pStationStructs);
 	        // Get Max
-	        dummy2 = this.maxStat(rbstationMap);
+	        pMaxStation = this.maxStat(pStationStructs);
 	
 	        // Add a little padding on both ends
-	        pInterpolator.AddPoint((double)dummy.ProjectedDistance-1.0, (double)dummy.Station-1.0);
+	        pInterpolator.AddPoint(pMinStation.ProjectedDistance-1.0, pMinStation.Station-1.0);
 	        // The extra end knots sit 1 unit beyond the extreme distances and 1 station beyond
 	        // them, giving the spline a slope of 1 at both ends.
-	        pInterpolator.AddPoint((double)dummy2.ProjectedDistance + 1.0,(double) dummy2.Station+1.0);
-	        pInterpolator.Tension = (double)0.000000;
+	        pInterpolator.AddPoint(pMaxStation.ProjectedDistance + 1.0,pMaxStation.Station+1.0);
+	        pInterpolator.Tension = 0.000000;
 
 	        // Execute Spline 
-	        for (int i=0; i<rbstationMap.Count; ++i) {
-                pInterpolator.AddPoint(rbstationMap[i].ProjectedDistance, rbstationMap[i].Station);
+	        for (int i=0; i<pStationStructs.Count; ++i) {
+                pInterpolator.AddPoint(pStationStructs[i].ProjectedDistance, pStationStructs[i].Station);
 	        }
 	
 	        // Calculate Station based on projected distance for each profile point
@@ -441,22 +440,22 @@ namespace SvyDrv {
                 // nearer extreme, because dProfileLength cancels. For example, a minimum at
                 // distance 50 with station 200 gives station 195 at distance 45. A zero-length
                 // profile gives NaN here.
-                dThisDistance = (double)dProfileDistances[i];
+                dThisDistance = dProfileDistances[i];
 
-                if (dThisDistance < dummy.ProjectedDistance)
+                if (dThisDistance < pMinStation.ProjectedDistance)
                 {
-                    dStation = dummy.Station + dProfileLength * (dThisDistance - dummy.ProjectedDistance) / dProfileLength;
+                    dStation = pMinStation.Station + dProfileLength * (dThisDistance - pMinStation.ProjectedDistance) / dProfileLength;
                 }
-                else if (dThisDistance > dummy2.ProjectedDistance)
+                else if (dThisDistance > pMaxStation.ProjectedDistance)
                 {
-                    dStation = dummy2.Station + dProfileLength * (dThisDistance - dummy2.ProjectedDistance) / dProfileLength;
+                    dStation = pMaxStation.Station + dProfileLength * (dThisDistance - pMaxStation.ProjectedDistance) / dProfileLength;
                 }
                 else
                 {
                     dStation = pInterpolator.Evaluate(dThisDistance); //an interpolated value from previously calcuting station and projection coordinates to centerline
                 }
 
-                this.outMap[i] = dStation; //save to outMap
+                this.m_aStationMap[i] = dStation; //save to m_aStationMap
 	        }
         }
         #region backup_spline
@@ -489,38 +488,38 @@ namespace SvyDrv {
 			    pProfilePointStart = pProfilePoints.GetNext();
 			    pProfilePointEnd = pProfilePoints.GetItem(pProfilePoints.Size - 1);
 
-                double mTop, my;
-                double dPosOnProfile = this.dot((double)pBP.Easting,
-									        (double)pBP.Northing,
-									        (double)pProfilePointStart.X,
-									        (double)pProfilePointStart.Y,
-									        (double)pBaselinePoint.Easting,
-									        (double)pBaselinePoint.Northing);
+                double dStartStation, dEndStation;
+                double dPosOnProfile = this.dot(pBP.Easting,
+									        pBP.Northing,
+									        pProfilePointStart.X,
+									        pProfilePointStart.Y,
+									        pBaselinePoint.Easting,
+									        pBaselinePoint.Northing);
 
 			    // Project First Station
 			    if (dPosOnProfile >= 0.0 && dPosOnProfile <= 1.0) {
-				    mTop = (double)pBP.Station + dPosOnProfile * ( (double)pBaselinePoint.Station - (double)pBP.Station);
+				    dStartStation = pBP.Station + dPosOnProfile * ( pBaselinePoint.Station - pBP.Station);
 
 				    // Project Last Station
-			        dPosOnProfile = this.dot((double)pBP.Easting,
-									        (double)pBP.Northing,
-									        (double)pProfilePointEnd.X,
-									        (double)pProfilePointEnd.Y,
-									        (double)pBaselinePoint.Easting,
-									        (double)pBaselinePoint.Northing);
-				    // The last vertex is not range-checked, so my may fall outside the leg's
-				    // stations.
-				    my = (double)pBP.Station + dPosOnProfile * ( (double)pBaselinePoint.Station - (double)pBP.Station);
+			        dPosOnProfile = this.dot(pBP.Easting,
+									        pBP.Northing,
+									        pProfilePointEnd.X,
+									        pProfilePointEnd.Y,
+									        pBaselinePoint.Easting,
+									        pBaselinePoint.Northing);
+				    // The last vertex is not range-checked, so dEndStation may fall outside the
+				    // leg's stations.
+				    dEndStation = pBP.Station + dPosOnProfile * ( pBaselinePoint.Station - pBP.Station);
 
 				    pStationStruct = new StationStruct();
-                    pStationStruct.ProjectedDistance = (double)0.0;
-                    pStationStruct.Station = mTop;
+                    pStationStruct.ProjectedDistance = 0.0;
+                    pStationStruct.Station = dStartStation;
                     
                     _splineMap.Add(pStationStruct);
 
 				    pStationStruct = new StationStruct();
                     pStationStruct.ProjectedDistance = _dProfileLength;
-                    pStationStruct.Station = my;
+                    pStationStruct.Station = dEndStation;
 
 				    _splineMap.Add(pStationStruct);
 
@@ -542,17 +541,17 @@ namespace SvyDrv {
         /// </summary>
         public double GetStation(int _lProfilePointId) {
 
-            if (this.m_pDirty) {
+            if (this.m_bDirty) {
                 this.BuildStationing();
             }
             try
             {
-                if (this.outMap.Length < 1)
+                if (this.m_aStationMap.Length < 1)
                 {
-                    return (double)Constants.NULL_DOUBLE;
+                    return Constants.NULL_DOUBLE;
                 }
 
-                return this.outMap[_lProfilePointId];
+                return this.m_aStationMap[_lProfilePointId];
             }
             catch (Exception)
             {
