@@ -10,19 +10,19 @@ namespace SvyDrv
     internal class EMBaseline : ITraverse, IMonitor
     {
         private ISurvey m_pSurvey;
-        private EMSurvey m_pSurvey2;
+        private EMSurvey m_pEMSurvey;
         private IMonitor m_pSurveyMonitor;
 
         public EMBaseline()
         {
             m_pSurvey = new EMSurvey();
-            m_pSurvey2 = (EMSurvey)m_pSurvey;
+            m_pEMSurvey = (EMSurvey)m_pSurvey;
             m_pSurveyMonitor = (IMonitor)m_pSurvey;
         }
 
          public void OpenSurvey(String _strFileName)
          {
-             m_pSurvey2.OpenSurvey(_strFileName);
+             m_pEMSurvey.OpenSurvey(_strFileName);
          }
          
          public string JobNumber
@@ -118,10 +118,9 @@ namespace SvyDrv
              {
                  EMBaselinePointIterator pIt = new EMBaselinePointIterator();
                  List<EMBaselinePoint> pPoints = new List<EMBaselinePoint>();
-                 for (int i = 0; i < m_pSurvey2.BaselinePoints.Count; i++)
+                 for (int i = 0; i < m_pEMSurvey.BaselinePoints.Count; i++)
                  {
-                     ITraversePoint pPoint = (ITraversePoint)m_pSurvey2.BaselinePoints[i];
-                     pPoints.Add((EMBaselinePoint)pPoint);
+                     pPoints.Add(m_pEMSurvey.BaselinePoints[i]);
                  }
                  pIt.InitTraversePoints(pPoints);
                  return pIt;

@@ -40,9 +40,9 @@ namespace SvyDrv
             }
             else
             {
-                IGage pVC = m_pGages[m_lCurrent];
+                IGage pGage = m_pGages[m_lCurrent];
                 m_lCurrent = m_lCurrent + 1;
-                return pVC;
+                return pGage;
             }
         }
 

@@ -19,7 +19,7 @@ namespace SvyDrv
         private string m_strFieldBook;
         private string m_strPageNumber;
         private DateTime m_dtSurveyTime;
-        private StringBuilder m_strbDescription;
+        private StringBuilder m_sbDescription;
         private EMAreaRing m_pAreaRing;
         private bool m_bInHole;
         private bool m_bInIsland;
@@ -33,7 +33,7 @@ namespace SvyDrv
             m_pAreaRing = new EMAreaRing();
             m_bInHole = false;
             m_bInIsland = false;
-            m_strbDescription = new StringBuilder();
+            m_sbDescription = new StringBuilder();
         }
 
         ~EMSurveyArea()
@@ -118,8 +118,8 @@ namespace SvyDrv
 
             double dX, dY;
 
-            dX = ((ISurveyPoint)_pPoint).X;
-            dY = ((ISurveyPoint)_pPoint).Y;
+            dX = _pPoint.X;
+            dY = _pPoint.Y;
 
             ISurveyPointIterator pPoints = pLocalRing.SurveyPoints;
 
@@ -155,8 +155,8 @@ namespace SvyDrv
             // Check if the point is inside region
             double dX, dY;
 
-            dX = ((ISurveyPoint)_pPoint).X;
-            dY = ((ISurveyPoint)_pPoint).Y;
+            dX = _pPoint.X;
+            dY = _pPoint.Y;
 
             IAreaRing pLocalRing = this.m_pAreaRing.GetCurrentInteriorRing();
 
@@ -180,7 +180,7 @@ namespace SvyDrv
 
         public void AddDescription(string _strDesc)
         {
-            m_strbDescription.Append(_strDesc);
+            m_sbDescription.Append(_strDesc);
         }
 
         /// <summary>
@@ -188,8 +188,8 @@ namespace SvyDrv
         /// </summary>
         public void ClearDescription()
         {
-            m_strbDescription = null;
-            m_strbDescription = new StringBuilder();
+            m_sbDescription = null;
+            m_sbDescription = new StringBuilder();
         }
         #endregion
 
@@ -233,7 +233,7 @@ namespace SvyDrv
         {
             // Only the ends of the combined text are trimmed; spacing between appended pieces is
             // kept.
-            get { return m_strbDescription.ToString().Trim(); }
+            get { return m_sbDescription.ToString().Trim(); }
         }
 
         public IGage Gage

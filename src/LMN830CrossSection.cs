@@ -218,7 +218,7 @@ namespace SvyDrv
                         dSeconds = ParseUtilities.ParseDouble(pMonitor, ParseUtilities.Substring(strSubString, 5, -1), "Error Parsing Range Azimuth in A01 record, invalid seconds, (columns 41-44)");
                         // Example: 123 degrees, 30 minutes, 36 seconds gives 123 + 0.5 + 0.01 =
                         // 123.51.
-                        m_dGeodeticAzimuth = (Double)iDegree + ((Double)iMinutes / 60.0) + (dSeconds / 3600.0);
+                        m_dGeodeticAzimuth = iDegree + (iMinutes / 60.0) + (dSeconds / 3600.0);
                         m_dGeodeticAzimuth = Math.Round(m_dGeodeticAzimuth, 3);
 
 

@@ -43,7 +43,7 @@ namespace SvyDrv
                 return null;
             }
 
-            LMN830CrossSection pCrossSection = m_pCrossSections[(Int32)m_lCurrent];
+            LMN830CrossSection pCrossSection = m_pCrossSections[m_lCurrent];
             ++m_lCurrent;
 
             return pCrossSection;
@@ -60,7 +60,7 @@ namespace SvyDrv
         /// </summary>
         public ICrossSection GetItem(Int32 _lIndex)
         {
-            return m_pCrossSections[(int)_lIndex];
+            return m_pCrossSections[_lIndex];
         }
 
         public Int32 Size

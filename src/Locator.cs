@@ -48,13 +48,13 @@ namespace SvyDrv
 			double d;
 			double dDist = Distance2(m_pPoints[0].X, m_pPoints[0].Y, _X, _Y);
 			int retVId = m_pPoints[0].Id;
-			foreach (LocatorNode m_pPoint in m_pPoints)
+			foreach (LocatorNode pNode in m_pPoints)
 			{
-				d = Distance2(m_pPoint.X, m_pPoint.Y, _X, _Y);
+				d = Distance2(pNode.X, pNode.Y, _X, _Y);
 				if (d < dDist)
 				{
 					dDist = d;
-					retVId = m_pPoint.Id;
+					retVId = pNode.Id;
 				}
 			}
 			_Distance = dDist;
@@ -76,14 +76,14 @@ namespace SvyDrv
 			//create a sortNode object and push distance and the object point into the node while looping
 			//sort the nodes
 			//return N closest nodes;
-			foreach (LocatorNode m_pPoint in m_pPoints)
+			foreach (LocatorNode pNode in m_pPoints)
 			{
 				//get the distance
-				d = Distance2(m_pPoint.X, m_pPoint.Y, _X, _Y);
+				d = Distance2(pNode.X, pNode.Y, _X, _Y);
 
 				SortNode pSortNode = new SortNode();
 				pSortNode.dValue = d;
-				pSortNode.Item = m_pPoint;
+				pSortNode.Item = pNode;
 
 				pSorter.Add(pSortNode);
 			}

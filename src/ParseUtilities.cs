@@ -143,24 +143,24 @@ namespace SvyDrv {
             if (bNegative) {
                 strAngle = strAngle.Substring(1);
             }
-            string[] lHandle = strAngle.Split('-');
-            if (lHandle.Length < 3) {
+            string[] strHandle = strAngle.Split('-');
+            if (strHandle.Length < 3) {
                 _monitor.AppendError(_strErrDesc + ": Invalid Angle - angle should be written as three numbers separated by dashes : " + _strLine);
                 return val;
             }
             else {
                 // Only reports bad parts; parsing still goes on below and bad parts become 0.0001.
-                for (int i = 0; i < lHandle.Length; i++) {
-                    double double1;
-                    if (!Double.TryParse(lHandle[i], out double1)) {
+                for (int i = 0; i < strHandle.Length; i++) {
+                    double dPart;
+                    if (!Double.TryParse(strHandle[i], out dPart)) {
                         _monitor.AppendError(_strErrDesc + ": Invalid Angle - angle should be written as three numbers separated by dashes : " + _strLine);
                     }
                 }
             }
 
-            Double dDegrees = ParseDouble(_monitor, lHandle[0], _strErrDesc);
-            Double dMinutes = ParseDouble(_monitor, lHandle[1], _strErrDesc);
-            Double dSeconds = ParseDouble(_monitor, lHandle[2], _strErrDesc);
+            Double dDegrees = ParseDouble(_monitor, strHandle[0], _strErrDesc);
+            Double dMinutes = ParseDouble(_monitor, strHandle[1], _strErrDesc);
+            Double dSeconds = ParseDouble(_monitor, strHandle[2], _strErrDesc);
             val = dDegrees + dMinutes / 60 + dSeconds / 3600;
             if (bNegative) {
                 val = -val;

@@ -21,16 +21,12 @@ namespace SvyDrv
         public void InitPointsSorted( List<ProSurveyPoint> _pPointCollection, Double _dStartX, Double _dStartY, Double _dStopX, Double _dStopY )
         {
             int lCount;
-            double dX;
-            double dY;
             double dX21;
             double dY21;
             double dX0;
             double dY0;
             double dScalar;
             double dStation;
-            double dPX;
-            double dPY;
             double dLen;
 
             SortNode[] pNodes = new SortNode[_pPointCollection.Count];
@@ -40,9 +36,8 @@ namespace SvyDrv
             dY21 = _dStopY - _dStartY;
 
             lCount = 0;
-            foreach( ISurveyPoint  pSp in _pPointCollection)
+            foreach( ProSurveyPoint pSp in _pPointCollection)
             {
-                ProSurveyPoint pProSp = (ProSurveyPoint)pSp; // VBA used to automatically cast ISurveyPoint into ProSurveyPoint by cast to As ProSurveyPoint
 
                 dX0 = pSp.X - _dStartX;
                 dY0 = pSp.Y - _dStartY;
@@ -52,9 +47,7 @@ namespace SvyDrv
                 dScalar = ( ( dX0 * dX21 + dY0 * dY21 ) / ( dX21 * dX21 + dY21 * dY21 ) );
                 dLen = Math.Sqrt( dX21 * dX21 + dY21 * dY21);
                 dStation = dLen * dScalar;
-                dPX = _dStartX + ( dScalar * dX21 );
-                dPY = _dStartY + ( dScalar * dY21 );
-                pProSp.Station = dStation;
+                pSp.Station = dStation;
                 pNodes[lCount] = new SortNode();
                 pNodes[lCount].Item = pSp;
                 pNodes[lCount].dValue = dStation;

@@ -252,10 +252,9 @@ namespace SvyDrv
 		public static double GridAzimuth(double x1, double y1, double x2, double y2)
 		{
 			const double PI =   3.14159265;
-			double _answer = 0;
+			double dAnswer = 0;
 			double dy = 0;
 			double dx = 0;
-			double temp = 0;
 			double acute = 0;
 			double x = 0;
 			
@@ -269,13 +268,12 @@ namespace SvyDrv
 			// twice has no direction and gives invalid data. The dx == 0 branches below are
 			// never reached.
 			if (x1 == x2)
-				_answer = (y2 > y1) ? 0 : (y2 < y1) ? 180 : Constants.SURVEY_INVALID_DATA;
+				dAnswer = (y2 > y1) ? 0 : (y2 < y1) ? 180 : Constants.SURVEY_INVALID_DATA;
 			else
 			{
 				dy = (y2 - y1);
 				dx = (x2 - x1);
-				temp = dy / dx;
-				acute = Math.Atan(temp);
+				acute = Math.Atan(dy / dx);
 				if (dx > 0)
 					x = acute;
 				else if ((dy >= 0) && (dx < 0))
@@ -286,14 +284,14 @@ namespace SvyDrv
 					x = -PI / 2;
 				else
 					throw new Exception ("9999999, NAN");
-						// Results above 360 are wrapped once; the maximum before wrapping is 450
-						// plus 180, so one subtraction can still leave up to 270 over, e.g. x =
-						// -PI gives 630 then 270.
-						_answer = 450 - x * (180 / PI);
-						if (_answer > 360.0) 
-							_answer = _answer - 360;
+				// Results above 360 are wrapped once; the maximum before wrapping is 450
+				// plus 180, so one subtraction can still leave up to 270 over, e.g. x =
+				// -PI gives 630 then 270.
+				dAnswer = 450 - x * (180 / PI);
+				if (dAnswer > 360.0) 
+					dAnswer = dAnswer - 360;
 			}
-			return _answer;
+			return dAnswer;
 		}     
 		
         /// <summary>
