@@ -20,7 +20,7 @@ namespace SvyDrv
         /// Every line of the file, read at once by OpenSurvey. m_lLineNumber is the cursor into
         /// this array.
         /// </summary>
-        private string[] m_aFileHandle;
+        private string[] m_aFileLines;
         private int m_lLineNumber;
         /// <summary>
         /// One-based line of the most recent '#' record. raiseError reports errors against this
@@ -654,7 +654,7 @@ namespace SvyDrv
             Reset();
             m_strFilename = _strFileName;
             SurveyUtilities.LoadCodesDat(m_strFilename, ref m_codeDictionary);
-            m_aFileHandle = File.ReadAllLines(_strFileName);
+            m_aFileLines = File.ReadAllLines(_strFileName);
             m_lLineNumber = 0;
             m_lLastRecordLineNumber = 0;
             m_bAtEndOfFile = false;
@@ -2714,9 +2714,9 @@ namespace SvyDrv
         public string ReadNextRecord()
         {
             string strRecord = null;
-            if (m_lLineNumber < m_aFileHandle.Length)
+            if (m_lLineNumber < m_aFileLines.Length)
             {
-                strRecord = m_aFileHandle[m_lLineNumber].Trim();
+                strRecord = m_aFileLines[m_lLineNumber].Trim();
                 m_lLineNumber++;
                 if (strRecord.Length == 0 || strRecord[0] == ';')
                 {
@@ -2733,22 +2733,22 @@ namespace SvyDrv
                     }
                     strRecord = strRecord + '\n';
                     string nextLine = "";
-                    if (m_lLineNumber < m_aFileHandle.Length)
+                    if (m_lLineNumber < m_aFileLines.Length)
                     {
-                        nextLine = m_aFileHandle[m_lLineNumber].Trim();
+                        nextLine = m_aFileLines[m_lLineNumber].Trim();
                         // A block ends at a blank line, a '#' record, a ';' comment, or end of
                         // file.
                         while (nextLine.Length != 0 && nextLine[0] != '#' && nextLine[0] != ';')
                         {
                             strRecord = strRecord + nextLine + '\n';
                             m_lLineNumber++;
-                            if (m_lLineNumber == m_aFileHandle.Length)
+                            if (m_lLineNumber == m_aFileLines.Length)
                             {
                                 nextLine = "";
                             }
                             else
                             {
-                                nextLine = m_aFileHandle[m_lLineNumber].Trim();
+                                nextLine = m_aFileLines[m_lLineNumber].Trim();
                             }
                         }
                     }

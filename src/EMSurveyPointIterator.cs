@@ -45,13 +45,13 @@ namespace SvyDrv
 
         /// <summary>
         /// This is the constructor for this class. This constructor requires a 
-        /// collection of EMSurveyPoitn's and 4 parameters that define the where
+        /// collection of EMSurveyPoints and 4 parameters that define the where
         /// the survey line starts and ends (usually the left-overbank end and
         /// the right-overbank end).
         /// </summary>
         /// <param name="_pPointCollection"> The collection of points in a single cross-section.</param>
         /// <param name="_dStartX"> This is the easting where the baseline and cross-section meet.  Usually the left-overbank end.</param>
-        /// <param name="_dStartY"> This is the northing where the baseline and cross-section meet.  Usually the leth-overbank end.</param>
+        /// <param name="_dStartY"> This is the northing where the baseline and cross-section meet.  Usually the left-overbank end.</param>
         /// <param name="_dStopX"> This is the easting where the cross-section ends. Usually the right-overbank end.</param>
         /// <param name="_dStopY"> This is the northing where the cross-section ends. Usually the right-overbank end.</param>
         public EMSurveyPointIterator(List<EMSurveyPoint> _pPointCollection, Double _dStartX, Double _dStartY, Double _dStopX, 
@@ -59,8 +59,8 @@ namespace SvyDrv
         {
             //Allocate temporary storage for direct sort
             Int32 i;
-            Double bToPX;
-            Double bToPY;
+            Double dToPX;
+            Double dToPY;
             Double projectDistance;
             Double projectEastingOnBaseline;
             Double projectNorthingOnBaseline;
@@ -74,10 +74,10 @@ namespace SvyDrv
             m_pPointCollection = new List<EMSurveyPoint>();
 
             //Get the values used in all calculations
-            Double bBaseLineX = _dStopX - _dStartX;
+            Double dBaseLineX = _dStopX - _dStartX;
             // If start equals stop, the divisor below is zero, and station and lateral offset
             // become NaN.
-            Double bBaseLineY = _dStopY - _dStartY;
+            Double dBaseLineY = _dStopY - _dStartY;
 
             //loop the collection of pointer, computing station/lateral offset
             i = 0;
@@ -88,16 +88,16 @@ namespace SvyDrv
 
                 //Get the easting/northing coordinates of the point, relative
                 //to the intersection of the baseline and the cross-section
-                bToPX = point.X - _dStartX;
-                bToPY = point.Y - _dStartY;
+                dToPX = point.X - _dStartX;
+                dToPY = point.Y - _dStartY;
 
                 //Compute station, and lateral offsets
-                Double dTmp2 = ((bToPX * bBaseLineX) + (bToPY * bBaseLineY)) / ((bBaseLineX * bBaseLineX) + (bBaseLineY * bBaseLineY));
+                Double dTmp2 = ((dToPX * dBaseLineX) + (dToPY * dBaseLineY)) / ((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY));
                 // The station is negative for points behind the start, so sorting by it follows
                 // position along the range.
-                projectDistance = Math.Sqrt((bBaseLineX * bBaseLineX) + (bBaseLineY * bBaseLineY)) * dTmp2;
-                projectEastingOnBaseline = _dStartX + (dTmp2 * bBaseLineX);
-                projectNorthingOnBaseline = _dStartY + (dTmp2 * bBaseLineY);
+                projectDistance = Math.Sqrt((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY)) * dTmp2;
+                projectEastingOnBaseline = _dStartX + (dTmp2 * dBaseLineX);
+                projectNorthingOnBaseline = _dStartY + (dTmp2 * dBaseLineY);
                 lateralOffset = Math.Sqrt(
                     ((projectEastingOnBaseline - point.X) * (projectEastingOnBaseline - point.X)) +
                     ((projectNorthingOnBaseline - point.Y) * (projectNorthingOnBaseline - point.Y)));

@@ -248,10 +248,10 @@ namespace SvyDrv
                         String strWse = String.Empty;
                         String strDateTime = String.Empty;
                         String strBmToWater = String.Empty;
-                        String strSurveyComment = String.Empty;
+                        String strCodeDescription = String.Empty;
 
                         //Get the gage name.
-                        strSurveyComment = ParseUtilities.Substring(pLine, 0, 18).Trim();
+                        strCodeDescription = ParseUtilities.Substring(pLine, 0, 18).Trim();
 
                         //It might be possible for there to be many white spaces, so we should not test for conditiosn of whitespaces.
                         if (pLine.Length > 42)
@@ -286,7 +286,7 @@ namespace SvyDrv
                             if (Double.TryParse(strBmToBottom, out d)) { m_pVerticalControl.MeasuredElevation = d; }
 
                             //Test for PBM survey mode.
-                            if (strSurveyComment.Contains("PBM:"))
+                            if (strCodeDescription.Contains("PBM:"))
                             { m_pVerticalControl.Permanent = true; }
                             else
                             { m_pVerticalControl.Permanent = false; }
@@ -367,13 +367,11 @@ namespace SvyDrv
                     }//if it is on A02 record
                     else if (lCurrentLength > 80)
                     {
-                        //Allocate temporary storage
-                        LMN830CrossSection pCrossSection = new LMN830CrossSection();
                         // Each data line holds up to four offset and elevation pairs in 17-column
                         // blocks starting at column 13.
                         Double[] dOffset = new Double[4];
                         Double[] dElevation = new Double[4];
-                        String[] strSrveyComment = new String[4];
+                        String[] strSurveyCodes = new String[4];
 
                         //Pick off points from the cross-section.
                         Int32 i2 = 0;
@@ -391,7 +389,7 @@ namespace SvyDrv
                             dElevation[i2] = ParseUtilities.ParseDouble(pMonitor, ParseUtilities.Substring(pLine, 19 + (17 * i2), 7), "Error Parsing Elevation in Range Data Block, (columns " + (19 + (17 * i2)) + "-" + (25 + (17 * i2)) + ")");
                             // Three-character survey code after each elevation, later looked up in
                             // the source's code dictionary.
-                            strSrveyComment[i2] = ParseUtilities.Substring(pLine, 26 + (17 * i2), 3).Trim();
+                            strSurveyCodes[i2] = ParseUtilities.Substring(pLine, 26 + (17 * i2), 3).Trim();
                         }//end for loop
 
                         // Coordinates come in 24-column pairs starting at column 81, one pair per
@@ -459,12 +457,12 @@ namespace SvyDrv
 
 
                             //Get the survey code if it exists
-                            String strSurveyComment = String.Empty;
-                            if ((strSrveyComment[i] != null) && (strSrveyComment[i].CompareTo("") != 0))
-                            { strSurveyComment = SurveyUtilities.LookupSurveyCode(strSrveyComment[i], _pSource.CodeDictionary); }
+                            String strCodeDescription = String.Empty;
+                            if ((strSurveyCodes[i] != null) && (strSurveyCodes[i].CompareTo("") != 0))
+                            { strCodeDescription = SurveyUtilities.LookupSurveyCode(strSurveyCodes[i], _pSource.CodeDictionary); }
 
                             //Make a survey point
-                            pSurveyPoint.InitSurveyPoint(_pSource.CurrentPID, dEasting[i], dNorthing[i], dElevation[i], strSrveyComment[i], strSurveyComment, dOffset[i], lateralOffset);
+                            pSurveyPoint.InitSurveyPoint(_pSource.CurrentPID, dEasting[i], dNorthing[i], dElevation[i], strSurveyCodes[i], strCodeDescription, dOffset[i], lateralOffset);
                             // Point ids come from a counter shared across the whole survey, so
                             // every id is unique within the file.
                             _pSource.CurrentPID++;

@@ -15,7 +15,7 @@ namespace SvyDrv
     {
         private const string m_strModuleFileName = "SvyDrv.LMN830Survey";
         private string m_strFilename;
-        private string[] m_aFileHandle;
+        private string[] m_aFileLines;
         private Int32 m_lLineNumber;
         private Int32 m_lLastRecordLineNumber;
         private ISurveyErrorQueue m_pErrors;
@@ -161,7 +161,7 @@ namespace SvyDrv
             SurveyUtilities.LoadCodesDat(m_strFilename, ref m_codeDictionary);
 
             m_CrossSections = new List<LMN830CrossSection>();
-            m_aFileHandle = System.IO.File.ReadAllLines(_strFileName);
+            m_aFileLines = System.IO.File.ReadAllLines(_strFileName);
             m_lLineNumber = 0;
             m_lLastRecordLineNumber = 0;
             // ReadNextRecord returns null only once every line has been consumed, which ends the
@@ -349,9 +349,9 @@ namespace SvyDrv
 		private string ReadNextRecord()
 		{
 			string strRetLine = null;
-			if (m_lLineNumber < m_aFileHandle.Length)
+			if (m_lLineNumber < m_aFileLines.Length)
 			{
-				strRetLine = m_aFileHandle[m_lLineNumber];
+				strRetLine = m_aFileLines[m_lLineNumber];
                 if (strRetLine.Length > 0 && strRetLine[0] == 'T')
                 {
                     m_lLineNumber++;
@@ -366,9 +366,9 @@ namespace SvyDrv
                     // The 1-based number of the cross-section's first line.
                     m_lLastRecordLineNumber = m_lLineNumber;
                     strRetLine = strRetLine + "\n";
-                    while (m_lLineNumber < m_aFileHandle.Length)
+                    while (m_lLineNumber < m_aFileLines.Length)
                     {
-                        string nextLine = m_aFileHandle[m_lLineNumber];
+                        string nextLine = m_aFileLines[m_lLineNumber];
                         strRetLine = strRetLine + nextLine + "\n";
                         m_lLineNumber++;
                         // Any line containing 9999999 ends the section, wherever it appears in the
@@ -384,7 +384,7 @@ namespace SvyDrv
 
         public LMN830Survey()
         {
-            m_aFileHandle = null;
+            m_aFileLines = null;
             m_pErrors = new GenericSurveyErrorQueue();
             m_CrossSections = null;
             m_codeDictionary = new Dictionary<string, string>();
@@ -392,7 +392,7 @@ namespace SvyDrv
 
         ~LMN830Survey()
         {
-            m_aFileHandle = null;
+            m_aFileLines = null;
             m_pErrors = null;
         }
 

@@ -13,7 +13,7 @@ namespace SvyDrv
     class NORVILIATraverse: ITraverse, IMonitor 
     {
         private string m_strFilename;
-        private string[] m_aFileHandle;
+        private string[] m_aFileLines;
         private Int32 m_lLineNumber;
         private ISurveyErrorQueue m_pErrors;
         private string m_strJobNumber;
@@ -152,12 +152,12 @@ namespace SvyDrv
             m_lLineNumber = 0;
             m_strFilename = _strFilename;
 
-            m_aFileHandle = File.ReadAllLines(_strFilename);
+            m_aFileLines = File.ReadAllLines(_strFilename);
             // Only lines 0, 1, 2, 13 and 15 are read; the other header lines are skipped. A file
             // shorter than a header line's column start throws from Substring.
-            while (m_lLineNumber < m_aFileHandle.Length && m_lLineNumber < 25)
+            while (m_lLineNumber < m_aFileLines.Length && m_lLineNumber < 25)
             {
-                string strData = m_aFileHandle[m_lLineNumber];
+                string strData = m_aFileLines[m_lLineNumber];
                 switch (m_lLineNumber)
                 {
                     case 0:
@@ -230,11 +230,11 @@ namespace SvyDrv
 
             bool bValid = true;
             // while there is still data and the traverse points are valid, keep reading
-            while (m_lLineNumber + 3 < m_aFileHandle.Length)
+            while (m_lLineNumber + 3 < m_aFileLines.Length)
             {
                 NORVILIATraversePoint point = new NORVILIATraversePoint();
                 string[] lines = new string[4];
-                Array.Copy(m_aFileHandle, m_lLineNumber, lines, 0, 4);
+                Array.Copy(m_aFileLines, m_lLineNumber, lines, 0, 4);
 
                 // read in each line of the traverse point from the file
                 bValid = point.InitFromLineArray(this, lines);
@@ -251,7 +251,7 @@ namespace SvyDrv
 
         public NORVILIATraverse()
         {
-            m_aFileHandle = null;
+            m_aFileLines = null;
             m_pErrors = new GenericSurveyErrorQueue();
             m_pTraversePoints = new List<NORVILIATraversePoint>();
             m_lLineNumber = 0;
@@ -260,7 +260,7 @@ namespace SvyDrv
 
         ~NORVILIATraverse()
         {
-            m_aFileHandle = null;
+            m_aFileLines = null;
             m_pErrors = null;
             m_pTraversePoints = null;
         }

@@ -15,7 +15,7 @@ namespace SvyDrv
     {
         #region Members...
         private string m_strFileName;
-        private string[] m_aFileHandle;
+        private string[] m_aFileLines;
         private int m_lLineNumber;
         public int m_nLine;
         private ISurveyErrorQueue m_errors;
@@ -28,7 +28,7 @@ namespace SvyDrv
         private string m_strProjection;
         private string m_strHorizontalDatum = "";
         private string m_strLocation;
-        private string m_strContrator;
+        private string m_strContractor;
         private string m_strTitle;
         private string m_strVerticalDatum;
         private string m_strEpoch;
@@ -86,7 +86,7 @@ namespace SvyDrv
                 // A fresh centerline on every open keeps points from an earlier file out of this
                 // one.
                 m_pProfile = new ProProfileCenterline();
-                m_aFileHandle = File.ReadAllLines(_strFileName);
+                m_aFileLines = File.ReadAllLines(_strFileName);
 
                 // An empty return ends the loop. ReadNextRecord returns empty only at end of file;
                 // it skips blank lines.
@@ -151,11 +151,11 @@ namespace SvyDrv
 
             // At end of file this returns empty, which the loop in OpenSurvey treats as the end of
             // the file.
-            if (m_lLineNumber >= m_aFileHandle.Length) return string.Empty;
+            if (m_lLineNumber >= m_aFileLines.Length) return string.Empty;
 
             try
             {
-                _strLine = m_aFileHandle[m_lLineNumber];
+                _strLine = m_aFileLines[m_lLineNumber];
             }
             catch (Exception)
             {
@@ -175,9 +175,9 @@ namespace SvyDrv
             sbRecord.Append( _strLine + '\n');
             // Everything left is collected. For example, with 10 lines and a first data line at
             // index 7, the record holds lines 7 to 9.
-            while(m_lLineNumber != m_aFileHandle.Length)
+            while(m_lLineNumber != m_aFileLines.Length)
             {
-                sbRecord.Append(m_aFileHandle[m_lLineNumber] + '\n');
+                sbRecord.Append(m_aFileLines[m_lLineNumber] + '\n');
                 m_lLineNumber++;
             }
             _strLine = sbRecord.ToString();
@@ -364,7 +364,7 @@ namespace SvyDrv
                     {
                         // Everything from column 20 onward becomes the contractor name.
                         if (_lRecordLength > 20)
-                            m_strContrator = _strRecord.Substring(19).Trim();
+                            m_strContractor = _strRecord.Substring(19).Trim();
                         else
                             raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Header record " + _strCode + " must contain at least 20 characters");
                     }
@@ -440,7 +440,7 @@ namespace SvyDrv
 
         public string Contractor
         {
-            get { return m_strContrator; }
+            get { return m_strContractor; }
         }
 
         public string HorizontalDatum
