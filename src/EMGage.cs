@@ -30,11 +30,11 @@ namespace SvyDrv
          * */
         public EMGage()
         {
-            m_dWaterSurfaceElevation = .0001;
-            m_dLocalMeanSeaLevelReference = .0001;
-            m_dMeanLowerLowWaterReference = .0001;            
-            m_dX = .0001;
-            m_dY = .0001;
+            m_dWaterSurfaceElevation = Constants.NULL_DOUBLE;
+            m_dLocalMeanSeaLevelReference = Constants.NULL_DOUBLE;
+            m_dMeanLowerLowWaterReference = Constants.NULL_DOUBLE;            
+            m_dX = Constants.NULL_DOUBLE;
+            m_dY = Constants.NULL_DOUBLE;
             m_strCode = string.Empty;
             m_dtMDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_strName = string.Empty;

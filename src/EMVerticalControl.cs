@@ -38,12 +38,12 @@ namespace SvyDrv
         public EMVerticalControl()
         {
             m_strPID = "";
-            m_dDocumentedElevation = .0001;
-            m_dMeasuredElevation = .0001;
-            m_dMLLW = .0001;
-            m_dLMSL = .0001;
-            m_dX = .0001;
-            m_dY = .0001;
+            m_dDocumentedElevation = Constants.NULL_DOUBLE;
+            m_dMeasuredElevation = Constants.NULL_DOUBLE;
+            m_dMLLW = Constants.NULL_DOUBLE;
+            m_dLMSL = Constants.NULL_DOUBLE;
+            m_dX = Constants.NULL_DOUBLE;
+            m_dY = Constants.NULL_DOUBLE;
             m_dVAdjustment = 0;
             m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
             m_strEpoch = "";
