@@ -39,7 +39,7 @@ namespace SvyDrv
             m_pAreaRings = new List<IAreaRing>();
             for (int i = 0; i < _c.Count; ++i)
             {
-                m_pAreaRings.Add((IAreaRing)_c[i]);
+                m_pAreaRings.Add(_c[i]);
             }
         }
 
@@ -48,9 +48,7 @@ namespace SvyDrv
         /// </summary>
         public IAreaRing GetItem(int _lIndex)
         {
-            IAreaRing pRing = null;
-            pRing = m_pAreaRings[_lIndex];
-            return pRing;
+            return m_pAreaRings[_lIndex];
         }
         #endregion 
 

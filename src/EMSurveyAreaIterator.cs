@@ -25,20 +25,20 @@ namespace SvyDrv {
             }
         }
 
-        //set iterator pointer to beginning of sample point array
+        //set iterator pointer to beginning of the area list
         public void Initialize() {
             m_lCurrent = 0;
         }
 
-        //get reference to the next sample point
+        //get reference to the next area
         public ISurveyArea GetNext() {
             // Returns null past the end rather than throwing.
             if (m_lCurrent >= m_pAreas.Count) {
                 return null;
             }
-            ISurveyArea pt = m_pAreas[m_lCurrent];
+            ISurveyArea pArea = m_pAreas[m_lCurrent];
             m_lCurrent++;
-            return pt;
+            return pArea;
         }
 
         //get the item at the given index  

@@ -19,20 +19,20 @@ namespace SvyDrv {
             m_pEquipment = _c;
         }
 
-        //set iterator pointer to beginning of sample point array
+        //set iterator pointer to beginning of the equipment list
         public void Initialize() {
             m_lCurrent = 0;
         }
 
-        //get reference to the next sample point
+        //get reference to the next equipment item
         public IEquipment GetNext() {
             // Returns null past the end rather than throwing.
             if (m_lCurrent >= m_pEquipment.Count) {
                 return null;
             }
-            IEquipment pt = m_pEquipment[m_lCurrent];
+            IEquipment pEquipment = m_pEquipment[m_lCurrent];
             m_lCurrent++;
-            return pt;
+            return pEquipment;
         }
 
         //get the item at the given index

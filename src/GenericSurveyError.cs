@@ -64,29 +64,24 @@ namespace SvyDrv {
 
         //returns the line and the error
         public override string ToString() {
-            string tmp;
             // 9999999 is the value ParseUtilities.ParseInt returns when it fails.
             if (LineNumber != Constants.NULL_LONG) {
-                tmp = "Line Number : " + LineNumber + " " + m_strDescription;
+                return "Line Number : " + LineNumber + " " + m_strDescription;
             }
 
             else {
-                tmp = "Unknown Line Number : " + m_strDescription;
+                return "Unknown Line Number : " + m_strDescription;
             }
-            return tmp;
         }
 
         //returns the line and the error
         public string ToString2() {
-            string tmp;
-
             if (m_lLineNumber != Constants.NULL_LONG) {
-                tmp = "(Line: " + m_lLineNumber + ") " + m_strDescription;
+                return "(Line: " + m_lLineNumber + ") " + m_strDescription;
             }
             else {
-                tmp = "(No Line Number) " + m_strDescription;
+                return "(No Line Number) " + m_strDescription;
             }
-            return tmp;
         }
     }
 }

@@ -37,20 +37,20 @@ namespace SvyDrv {
             }
         }
 
-        //set iterator pointer to beginning of sample point array
+        //set iterator pointer to beginning of the weather list
         public void Initialize() {
             m_lCurrent = 0;
         }
 
-        //get reference to the next sample point
+        //get reference to the next weather record
         public IWeather GetNext() {
             // Returns null past the end so callers can loop until null.
             if (m_lCurrent >= m_pWeather.Count) {
                 return null;
             }
-            IWeather pt = m_pWeather[m_lCurrent];
+            IWeather pWeather = m_pWeather[m_lCurrent];
             m_lCurrent++;
-            return pt;
+            return pWeather;
         }
 
         //get the item at the given index  
