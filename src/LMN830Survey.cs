@@ -62,7 +62,7 @@ namespace SvyDrv
             return m_codeDictionary.ContainsKey(_code);
         }
         /// <summary>
-        /// Converts from ErrorCode and Severity values to GenericErrorQUeue.SurveyError, and pushes error on Queue.
+        /// Converts from ErrorCode and Severity values to a GenericSurveyError, and pushes error on Queue.
         /// </summary>
         /// <param name="_errorCode"></param>
         /// <param name="_severity"></param>

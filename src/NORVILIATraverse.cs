@@ -165,9 +165,9 @@ namespace SvyDrv
                         m_strJobNumber = strData.Substring(7, Math.Min(50, strData.Length - 7)).Trim();
                         // An unreadable or absent date, or a line too short for one, falls back to
                         // 12/31/2000, the same default as the constructor.
-                        string strTmp = ParseUtilities.ParseString(strData, 121);	// Date
+                        string strDate = ParseUtilities.ParseString(strData, 121);	// Date
                         DateTime parsedDate;
-                        if (DateTime.TryParse(strTmp, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
+                        if (DateTime.TryParse(strDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                         {
                             m_dtTraverseDate = parsedDate;
                         }

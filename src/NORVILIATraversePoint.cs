@@ -30,15 +30,15 @@ namespace SvyDrv {
         //Interpret three lines that make up an NORVILIA Traverse point
         //and create a traverse point out of this information
 
-        public bool InitFromLineArray(IMonitor _monitor, string[] _lHandle) {
+        public bool InitFromLineArray(IMonitor _monitor, string[] _strLines) {
 
             string strLine;
             int i = 0;
             m_pMonitor = _monitor;
             // Only the first three lines are read (cases 0 to 2); the monitor line number moves
             // forward once for each line read.
-            while (i < _lHandle.Length && i <= 4) {
-                strLine = _lHandle[i];
+            while (i < _strLines.Length && i <= 4) {
+                strLine = _strLines[i];
                 switch (i) {
                     case 0:
                         // The first line must start with "(nnn)", with the id in columns 1-3, or
@@ -46,9 +46,9 @@ namespace SvyDrv {
                         if (strLine.Length < 5) {
                             return false;
                         }
-                        string str1 = strLine.Substring(0, 5);
+                        string strId = strLine.Substring(0, 5);
 
-                        if (str1.ElementAt(0) != '(' || str1.ElementAt(4) != ')') {
+                        if (strId.ElementAt(0) != '(' || strId.ElementAt(4) != ')') {
                             return false;
                         }
                         m_lTraversePointId = ParseUtilities.ParseInt(m_pMonitor, strLine.Substring(1, 3), "");
@@ -58,17 +58,17 @@ namespace SvyDrv {
                         m_dBackAzimuth = ParseUtilities.ParseAngle(m_pMonitor, strLine.Substring(46, 18), "");
                         // A blank scale factor or convergence field is stored as 0, not the 0.0001
                         // marker.
-                        string str2 = strLine.Substring(67, 14).Trim();
-                        if (str2.Length > 0) {
-                            m_dScaleFactor = ParseUtilities.ParseDouble(m_pMonitor, str2, "");
+                        string strScaleFactor = strLine.Substring(67, 14).Trim();
+                        if (strScaleFactor.Length > 0) {
+                            m_dScaleFactor = ParseUtilities.ParseDouble(m_pMonitor, strScaleFactor, "");
                         }
                         else {
                             m_dScaleFactor = 0;
                         }
 
-                        string str3 = strLine.Substring(84, 13).Trim();
-                        if (str3.Length > 0) {
-                            m_dConvergence = ParseUtilities.ParseAngle(m_pMonitor, str3, "");
+                        string strConvergence = strLine.Substring(84, 13).Trim();
+                        if (strConvergence.Length > 0) {
+                            m_dConvergence = ParseUtilities.ParseAngle(m_pMonitor, strConvergence, "");
                         }
                         else {
                             m_dConvergence = 0;
@@ -78,18 +78,18 @@ namespace SvyDrv {
                     case 1:
                         // The station is kept untrimmed, with fixed 13-character width.
                         m_strStationName = strLine.Substring(0, 13);
-                        string strAdjustedDistance = strLine.Substring(15, 11).Trim();
-                        if (strAdjustedDistance.Length > 0) {
+                        string strAdjustedAngle = strLine.Substring(15, 11).Trim();
+                        if (strAdjustedAngle.Length > 0) {
                             // Columns 15-25 of the second line are read as an angle and stored as
                             // the adjusted angle.
-                            m_dAdjustedAngle = ParseUtilities.ParseAngle(m_pMonitor, strAdjustedDistance, "");
+                            m_dAdjustedAngle = ParseUtilities.ParseAngle(m_pMonitor, strAdjustedAngle, "");
                         }
                         else {
                             m_dAdjustedAngle = 0;
                         }
-                        string str5 = strLine.Substring(29, 14).Trim();
-                        if (str5.Length > 0) {
-                            m_dAdjustedDistance = ParseUtilities.ParseDouble(m_pMonitor, str5, "");
+                        string strAdjustedDistance = strLine.Substring(29, 14).Trim();
+                        if (strAdjustedDistance.Length > 0) {
+                            m_dAdjustedDistance = ParseUtilities.ParseDouble(m_pMonitor, strAdjustedDistance, "");
                         }
                         else {
                             m_dAdjustedDistance = 0;

@@ -100,12 +100,7 @@ namespace SvyDrv
             get 
             {
                 ProSurveyPointIterator pIterator = new ProSurveyPointIterator();
-                List<ISurveyPoint> iSurveyPointList = m_pPoints.ToList<ISurveyPoint>();
-                List<ProSurveyPoint> proSurveyPointList = new List<ProSurveyPoint>();
-                foreach (ISurveyPoint _ispt in iSurveyPointList)
-                {
-                    proSurveyPointList.Add((ProSurveyPoint)_ispt);
-                }
+                List<ProSurveyPoint> proSurveyPointList = new List<ProSurveyPoint>(m_pPoints);
                 pIterator.InitPoints(proSurveyPointList);
                 return pIterator;
             }
