@@ -61,11 +61,9 @@ namespace SvyDrv
 
         public EMAreaRing GetCurrentInteriorRing()
         {
-            EMAreaRing ring = null;
             // Throws ArgumentOutOfRangeException when no interior ring has been added, because the
             // index is -1.
-            ring = m_pInternalRings[m_lCurrentRingIndexForAdding];
-            return ring;
+            return m_pInternalRings[m_lCurrentRingIndexForAdding];
         }
         public void RemoveCurrentInteriorRing()
         {

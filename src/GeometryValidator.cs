@@ -20,7 +20,7 @@ namespace SvyDrv
         //  '---------------------------------------------------------------------------
         public Boolean IsPointInPolygon(Double _dX, Double _dY, ISurveyPointIterator piter)
         {
-            Boolean functionReturnValue = false;
+            Boolean bInside = false;
             double dMaxX = double.NaN;
             // With no vertices dMaxX stays NaN and the count stays 0, so the result is false.
             for (int lIdx = 0; lIdx < piter.Size; lIdx++)
@@ -72,10 +72,10 @@ namespace SvyDrv
             // An odd number of intersections means that the point lies inside the area
             if( (lIntersectCount % 2) == 1 )
             {
-                functionReturnValue = true;
+                bInside = true;
             }
 
-            return functionReturnValue;
+            return bInside;
         }
 
         ///////////////////////////////////////////////////////////////////////////////
