@@ -92,12 +92,12 @@ namespace SvyDrv
                 dToPY = point.Y - _dStartY;
 
                 //Compute station, and lateral offsets
-                Double dTmp2 = ((dToPX * dBaseLineX) + (dToPY * dBaseLineY)) / ((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY));
+                Double dScalar = ((dToPX * dBaseLineX) + (dToPY * dBaseLineY)) / ((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY));
                 // The station is negative for points behind the start, so sorting by it follows
                 // position along the range.
-                projectDistance = Math.Sqrt((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY)) * dTmp2;
-                projectEastingOnBaseline = _dStartX + (dTmp2 * dBaseLineX);
-                projectNorthingOnBaseline = _dStartY + (dTmp2 * dBaseLineY);
+                projectDistance = Math.Sqrt((dBaseLineX * dBaseLineX) + (dBaseLineY * dBaseLineY)) * dScalar;
+                projectEastingOnBaseline = _dStartX + (dScalar * dBaseLineX);
+                projectNorthingOnBaseline = _dStartY + (dScalar * dBaseLineY);
                 lateralOffset = Math.Sqrt(
                     ((projectEastingOnBaseline - point.X) * (projectEastingOnBaseline - point.X)) +
                     ((projectNorthingOnBaseline - point.Y) * (projectNorthingOnBaseline - point.Y)));

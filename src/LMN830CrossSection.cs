@@ -322,15 +322,15 @@ namespace SvyDrv
                         { strDateTime = ParseUtilities.ParseString(pLine, 100, 11); }
                         else if (pLine.Length > 100)
                         { strDateTime = ParseUtilities.ParseString(pLine, 100, -1); }
-                        DateTime dt;
+                        DateTime dtDate;
                         // An unparseable date keeps the survey-wide date. The hour field is read
                         // only after the date parses.
-                        if (DateTime.TryParse(strDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
+                        if (DateTime.TryParse(strDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out dtDate))
                         {
                             //Try to Parse time for fractional hours.
                             String strFracHour = ParseUtilities.ParseString(pLine, 119, 4);
-                            Double d2;
-                            if (Double.TryParse(strFracHour, out d2))
+                            Double dFracHour;
+                            if (Double.TryParse(strFracHour, out dFracHour))
                             {
                                 String strHour;
                                 // Three characters means the hour has one digit, as in "930",
@@ -357,7 +357,7 @@ namespace SvyDrv
                             //user's survey date. An hour field that does not make a clock
                             //time (decimal, out of range or too short) keeps the bare date.
                             if (!DateTime.TryParse(strDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out m_dtDateTime))
-                            { m_dtDateTime = dt; }
+                            { m_dtDateTime = dtDate; }
 
                             //Synchronize the gage with the survey date
                             //if the gage exists.
@@ -447,9 +447,9 @@ namespace SvyDrv
                             // Fraction of the start-to-stop vector at the foot of the
                             // perpendicular from the point. Example: a range (0,0) to (10,0) with
                             // a point at (4,3) gives 0.4, foot (4,0), lateral offset 3.
-                            Double dTmp = ((u2 * u) + (v2 * v)) / ((u * u) + (v * v));
-                            projectEastingOnBaseline = m_dStartX + (dTmp * u);
-                            projectNorthingOnBaseline = m_dStartY + (dTmp * v);
+                            Double dScalar = ((u2 * u) + (v2 * v)) / ((u * u) + (v * v));
+                            projectEastingOnBaseline = m_dStartX + (dScalar * u);
+                            projectNorthingOnBaseline = m_dStartY + (dScalar * v);
                             // Always zero or positive, so it does not say which side of the range
                             // the point lies on. The station stored with the point is the parsed
                             // offset, not this projection.
