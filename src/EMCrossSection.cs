@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 
 
@@ -543,7 +542,7 @@ namespace SvyDrv
             if (m_pGage != null)
             { return m_pGage.MeasurementDate; }
             else
-            { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture); }            
+            { return Global.NullReplaceDate; }            
         }//End get
        } //End WaterSurfaceTime
 

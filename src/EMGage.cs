@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Text;
 using SvyDrv;
 
@@ -36,7 +35,7 @@ namespace SvyDrv
             m_dX = Constants.NULL_DOUBLE;
             m_dY = Constants.NULL_DOUBLE;
             m_strCode = string.Empty;
-            m_dtMDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtMDate = Global.NullReplaceDate;
             m_strName = string.Empty;
             m_sbDescription = new StringBuilder();
         }//end constructor.

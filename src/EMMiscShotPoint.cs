@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 
 namespace SvyDrv
@@ -248,7 +247,7 @@ namespace SvyDrv
                 // With no gage, a fixed fallback date is returned instead of DateTime.MinValue.
                 // Callers must treat it as "no time recorded".
                 if (m_pGage == null)
-                { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);  }
+                { return Global.NullReplaceDate;  }
                 return m_pGage.MeasurementDate;
             }//End if the gage is nothing/null; else it is not.
         }//End WaterSurfaceTime

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 
 namespace SvyDrv
@@ -35,7 +34,7 @@ namespace SvyDrv
         public EMProfileCenterline()
         {
             m_pPoints = new System.Collections.Generic.List<EMSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyDate = Global.NullReplaceDate;
             m_bSuppressGageFlag  = false;
             
             m_strAltName  = "";
@@ -251,7 +250,7 @@ namespace SvyDrv
                     }
                     else
                     {
-                        return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+                        return Global.NullReplaceDate;
                     }
                 }
 			}

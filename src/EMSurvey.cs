@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -672,8 +671,8 @@ namespace SvyDrv
             m_bCurrentMiscShotPointDescUsed = false;
             m_strFileVersion = Constants.EM_DEFAULT_FILE_VERSION;
             m_strOriginalFileName = "";
-            m_dtSurveyStartDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
-            m_dtSurveyEndDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyStartDate = Global.NullReplaceDate;
+            m_dtSurveyEndDate = Global.NullReplaceDate;
             m_dVerticalAccuracy = Constants.NULL_DOUBLE;
             m_strVerticalAccuracyClass = "";
             m_strHorizontalDatum = "";
@@ -699,7 +698,7 @@ namespace SvyDrv
             m_strFilename = string.Empty;
             m_lLineNumber = 0;
             m_dCurrentVerticalAdjustment = 0d;
-            m_dtCurrentDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtCurrentDate = Global.NullReplaceDate;
             m_pCurrentMiscShotPoint = null;
             m_pCurrentCrossSection = null;
             m_sbCurrentCrossSectionDesc = new StringBuilder();
@@ -729,7 +728,7 @@ namespace SvyDrv
             m_codeDictionary = new Dictionary<string, string>();
             m_pErrors = new GenericSurveyErrorQueue();
             m_lLastWeatherRecordLine = 0;
-            m_dtCurrentWSEDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtCurrentWSEDate = Global.NullReplaceDate;
         }
 
         /// <summary>
@@ -1762,7 +1761,7 @@ namespace SvyDrv
                 case "04":
                     // 12/31/2000 means no time has been set yet, so a second #G04 for the same
                     // gage is ignored.
-                    if (gage.MeasurementDate.CompareTo(DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture)) != 0)
+                    if (gage.MeasurementDate.CompareTo(Global.NullReplaceDate) != 0)
                     {
                         raiseError(Constants.SurveyErrorCode.ERROR_INVALID_DATA_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_WARNING, "Duplicate measurement date/time (#G04) record ignored for " + gage.Name + ". (Make sure a separate #G02 record exists for each gage reading) This value will be ignored :" + _strRecordContents, true);
                         break;
@@ -2785,7 +2784,7 @@ namespace SvyDrv
                 IGage gage = m_pCurrentGage;
                 // A gage must have both a time and an elevation by the time a feature is declared.
                 // The check repeats for each feature while that gage stays current.
-                if (gage.MeasurementDate.CompareTo(DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture)) == 0 || gage.WaterSurfaceElevation.CompareTo(Constants.NULL_DOUBLE) == 0)
+                if (gage.MeasurementDate.CompareTo(Global.NullReplaceDate) == 0 || gage.WaterSurfaceElevation.CompareTo(Constants.NULL_DOUBLE) == 0)
                 {
                     raiseError(Constants.SurveyErrorCode.ERROR_INVALID_HEADER_RECORD, Constants.SurveyErrorSeverity.ERROR_SEVERITY_NORMAL, "Invalid Gage Record. Gage must define a time (#G04) and water surface elevation (#G03) before the declaration of a feature record (#X01, #P01, #M01, or #A01)", true);
                 }

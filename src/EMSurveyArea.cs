@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -270,7 +269,7 @@ namespace SvyDrv
                     // The invariant culture makes the parse independent of the machine's regional
                     // settings.
                     DateTime dtTime = new DateTime();
-                    dtTime = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+                    dtTime = Global.NullReplaceDate;
                     return dtTime;
                 }
                 return this.m_pGage.MeasurementDate;

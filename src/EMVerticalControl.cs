@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using SvyDrv;
 
 namespace SvyDrv
@@ -45,7 +44,7 @@ namespace SvyDrv
             m_dX = Constants.NULL_DOUBLE;
             m_dY = Constants.NULL_DOUBLE;
             m_dVAdjustment = 0;
-            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyDate = Global.NullReplaceDate;
             m_strEpoch = "";
             m_strName = "";
             m_strVerticalDatum = "";

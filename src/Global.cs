@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+
 namespace SvyDrv
 {
     /// <summary>
@@ -10,5 +13,11 @@ namespace SvyDrv
         /// EMSurveyPoint starts its coordinates at.
         /// </summary>
         public const double NullReplaceDouble = Constants.NULL_DOUBLE;
+
+        /// <summary>
+        /// The "not set" date: Constants.NULL_DATE read month-first with the invariant culture, so
+        /// it is the same on every machine.
+        /// </summary>
+        public static readonly DateTime NullReplaceDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
     }
 }

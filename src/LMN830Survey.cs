@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -38,7 +37,7 @@ namespace SvyDrv
         /// Fallback date kept when no T03 record is seen; ParseUtilities.ParseDate decides what a
         /// bad T03 date yields.
         /// </summary>
-        private DateTime m_dtSurveyDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+        private DateTime m_dtSurveyDate = Global.NullReplaceDate;
         private List<LMN830CrossSection> m_CrossSections;
 	    private int	m_lCurrentPid;
 
@@ -155,7 +154,7 @@ namespace SvyDrv
             m_bFound_T01 = false;
             m_strOriginalFileName = m_strSurveyOrder = m_strHorizontalDatum = m_strJobNumber = m_strUnits = m_strProjection = "";
             m_strLocation = m_strContractor = m_strTitle = m_strVerticalDatum = m_strEpoch = m_strBankReference = m_strChannel = "";
-            m_dtSurveyDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyDate = Global.NullReplaceDate;
             m_strFilename = _strFileName;
             m_codeDictionary = new Dictionary<string, string>();
             SurveyUtilities.LoadCodesDat(m_strFilename, ref m_codeDictionary);

@@ -173,7 +173,7 @@ namespace SvyDrv
                         }
                         else
                         {
-                            m_dtTraverseDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+                            m_dtTraverseDate = Global.NullReplaceDate;
                         }
                         break;
                     case 1:
@@ -255,7 +255,7 @@ namespace SvyDrv
             m_pErrors = new GenericSurveyErrorQueue();
             m_pTraversePoints = new List<NORVILIATraversePoint>();
             m_lLineNumber = 0;
-            m_dtTraverseDate = Convert.ToDateTime(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtTraverseDate = Global.NullReplaceDate;
         }
 
         ~NORVILIATraverse()

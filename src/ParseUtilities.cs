@@ -33,7 +33,7 @@ namespace SvyDrv {
         public static DateTime ParseDate(IMonitor _monitor, String _strLine, String _strErrDesc) {
             // Fallback date if parsing fails. Survey dates are month-first, like the literal, so
             // both are parsed with the invariant culture and read the same on every machine.
-            DateTime dateTime = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            DateTime dateTime = Global.NullReplaceDate;
             _strLine = _strLine.Trim();
             try {
                 dateTime = DateTime.Parse(_strLine, CultureInfo.InvariantCulture);

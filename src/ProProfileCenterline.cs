@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -17,7 +16,7 @@ namespace SvyDrv
         public ProProfileCenterline()
         {
             m_pPoints = new List<ProSurveyPoint>();
-            m_dtSurveyDate = DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture);
+            m_dtSurveyDate = Global.NullReplaceDate;
         }
 
         /// <summary>
@@ -184,7 +183,7 @@ namespace SvyDrv
         /// </summary>
         public DateTime WaterSurfaceTime
         {
-            get { return DateTime.Parse(Constants.NULL_DATE, CultureInfo.InvariantCulture); }
+            get { return Global.NullReplaceDate; }
         }
 
         /// <summary>
